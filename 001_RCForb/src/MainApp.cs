@@ -1,0 +1,68 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+namespace RCForb
+{
+    /// <summary>
+    /// The program's start. It makes the Settings folder in the working folder and builds the main
+    /// window, whose menus and tabs lead to the program's screens.
+    /// </summary>
+    public class MainApp : IDisposable
+    {
+        private Form _main;
+        private MenuStrip _menu;
+        private TabControl _tabs;
+
+        public MainApp()
+        {
+            if (!Directory.Exists("Settings"))
+                Directory.CreateDirectory("Settings");
+
+            _main = new Form();
+            _main.Text = "RCForb Server v" + Utils.GetVersionNumber();
+            _main.Icon = Properties.Resources.RCForbIcon;
+            _main.ClientSize = new Size(760, 520);
+            _main.StartPosition = FormStartPosition.CenterScreen;
+
+            _tabs = new TabControl();
+            _tabs.Dock = DockStyle.Fill;
+            _menu = new MenuStrip();
+
+            ToolStripMenuItem file = AddMenu("File");
+            AddMenuItem(file, "Exit", (s, e) => _main.Close());
+
+            _main.Controls.Add(_tabs);
+            _main.Controls.Add(_menu);
+            _main.MainMenuStrip = _menu;
+        }
+
+        /// <summary>
+        /// Gives the main window, for Application.Run.
+        /// </summary>
+        public Form Run()
+        {
+            return _main;
+        }
+
+        private ToolStripMenuItem AddMenu(string text)
+        {
+            ToolStripMenuItem menu = new ToolStripMenuItem(text);
+            _menu.Items.Add(menu);
+            return menu;
+        }
+
+        private ToolStripMenuItem AddMenuItem(ToolStripMenuItem menu, string text, EventHandler click)
+        {
+            ToolStripMenuItem item = new ToolStripMenuItem(text, null, click);
+            menu.DropDownItems.Add(item);
+            return item;
+        }
+
+        public void Dispose()
+        {
+            _main.Dispose();
+        }
+    }
+}

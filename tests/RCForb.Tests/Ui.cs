@@ -1,0 +1,85 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RCForb.Tests
+{
+    /// <summary>
+    /// Drives the program's forms from a test: finds controls by their designer names, clicks
+    /// them, and answers modal dialogs from a timer that runs inside their message loop.
+    /// </summary>
+    static class Ui
+    {
+        public static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true)[0];
+        }
+
+        public static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Runs act once on the first visible open form that match accepts.
+        /// </summary>
+        public static void WhenShown(Func<Form, bool> match, Action<Form> act)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.Visible && match(form))
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                        act(form);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        public static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            WhenShown(f => f is T, f => act((T)f));
+        }
+
+        /// <summary>
+        /// Answers the next message box with the given result.
+        /// </summary>
+        public static void Answer(DialogResult result)
+        {
+            WhenShown(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = result);
+        }
+    }
+
+    /// <summary>
+    /// Runs a test in a new working folder, with its own user folder, and removes both after.
+    /// </summary>
+    public class TestFolder : IDisposable
+    {
+        private string _previous = Directory.GetCurrentDirectory();
+        public string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rcforb-test-" + Guid.NewGuid().ToString("N"));
+
+        public TestFolder()
+        {
+            Directory.CreateDirectory(Path);
+            Directory.SetCurrentDirectory(Path);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", System.IO.Path.Combine(Path, "user"));
+        }
+
+        public void Dispose()
+        {
+            Directory.SetCurrentDirectory(_previous);
+            try { Directory.Delete(Path, true); } catch (IOException) { }
+        }
+    }
+}
