@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using RCF;
+using RCForb.Dialogs;
 
 namespace RCForb
 {
@@ -11,6 +13,9 @@ namespace RCForb
     /// </summary>
     public class MainApp : IDisposable
     {
+        private static readonly string DatabaseFile = Path.Combine("Settings", "rcforb.db");
+
+        private Database _db;
         private Form _main;
         private MenuStrip _menu;
         private TabControl _tabs;
@@ -19,6 +24,7 @@ namespace RCForb
         {
             if (!Directory.Exists("Settings"))
                 Directory.CreateDirectory("Settings");
+            OpenDatabase();
 
             _main = new Form();
             _main.Text = "RCForb Server v" + Utils.GetVersionNumber();
@@ -32,10 +38,24 @@ namespace RCForb
 
             ToolStripMenuItem file = AddMenu("File");
             AddMenuItem(file, "Exit", (s, e) => _main.Close());
+            ToolStripMenuItem tables = AddMenuItem(AddMenu("Database"), "Tables", null);
+            foreach (string[] table in _db.QueryWithResults("SELECT name FROM sqlite_master WHERE type='table' ORDER BY name").Values)
+                AddMenuItem(tables, table[0], (s, e) => TableManagerDialog.ShowDialog(_db, ((ToolStripItem)s).Text));
 
             _main.Controls.Add(_tabs);
             _main.Controls.Add(_menu);
             _main.MainMenuStrip = _menu;
+        }
+
+        /// <summary>
+        /// A new database file gets the tables of the schema shipped beside the program.
+        /// </summary>
+        private void OpenDatabase()
+        {
+            bool isNew = !File.Exists(DatabaseFile);
+            _db = new Database(DatabaseFile);
+            if (isNew)
+                _db.QueryWithResults(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "rcforb.sql")));
         }
 
         /// <summary>
@@ -62,6 +82,7 @@ namespace RCForb
 
         public void Dispose()
         {
+            _db.Close();
             _main.Dispose();
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -14,6 +15,34 @@ namespace RCForb.Tests
     /// </summary>
     static class Ui
     {
+        private static Exception _failure;
+
+        /// <summary>
+        /// Rethrows what failed inside a dialog's callback, once the dialog has closed.
+        /// </summary>
+        public static void Check()
+        {
+            Exception failure = _failure;
+            _failure = null;
+            if (failure != null)
+                throw new Exception("failed inside a dialog", failure);
+        }
+
+        /// <summary>
+        /// The menu item at the end of a path of menu texts.
+        /// </summary>
+        public static ToolStripMenuItem Menu(Form main, params string[] path)
+        {
+            ToolStripItemCollection items = main.MainMenuStrip.Items;
+            ToolStripMenuItem item = null;
+            foreach (string text in path)
+            {
+                item = items.OfType<ToolStripMenuItem>().First(i => i.Text == text);
+                items = item.DropDownItems;
+            }
+            return item;
+        }
+
         public static T Find<T>(Control root, string name) where T : Control
         {
             return (T)root.Controls.Find(name, true)[0];
@@ -39,7 +68,15 @@ namespace RCForb.Tests
                     {
                         timer.Stop();
                         timer.Dispose();
-                        act(form);
+                        try
+                        {
+                            act(form);
+                        }
+                        catch (Exception ex)
+                        {
+                            _failure = ex;
+                            form.Close();
+                        }
                         return;
                     }
                 }
