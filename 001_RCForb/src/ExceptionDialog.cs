@@ -1,7 +1,6 @@
 using System;
-using System.Drawing;
 using System.IO;
-using System.Windows.Forms;
+using RCForb.Dialogs;
 
 namespace RCForb
 {
@@ -9,36 +8,16 @@ namespace RCForb
     /// Shows an error. The report is also kept in the user folder, so that the next start can show
     /// it once more before removing it.
     /// </summary>
-    public class ExceptionDialog : Form
+    public class ExceptionDialog : WebBrowserDialog
     {
-        private TextBox _report;
-        private Button _close;
-
         private static string ReportFile
         {
             get { return Path.Combine(Utils.GetUserDataPath(), "exception.txt"); }
         }
 
         public ExceptionDialog(string title, string report)
+            : base(title, report)
         {
-            _report = new TextBox();
-            _report.Multiline = true;
-            _report.ReadOnly = true;
-            _report.ScrollBars = ScrollBars.Both;
-            _report.Dock = DockStyle.Fill;
-            _report.Text = report;
-
-            _close = new Button();
-            _close.Text = "Close";
-            _close.Dock = DockStyle.Bottom;
-            _close.DialogResult = DialogResult.OK;
-
-            Controls.Add(_report);
-            Controls.Add(_close);
-            AcceptButton = _close;
-            Text = title;
-            ClientSize = new Size(520, 320);
-            StartPosition = FormStartPosition.CenterScreen;
         }
 
         public static bool PreviousExceptionExists

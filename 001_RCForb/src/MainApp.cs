@@ -15,7 +15,10 @@ namespace RCForb
     {
         private static readonly string DatabaseFile = Path.Combine("Settings", "rcforb.db");
 
+        private static readonly string RadioFile = Path.Combine("Settings", "radio.xml");
+
         private Database _db;
+        private Radio _radio;
         private Form _main;
         private MenuStrip _menu;
         private TabControl _tabs;
@@ -25,6 +28,7 @@ namespace RCForb
             if (!Directory.Exists("Settings"))
                 Directory.CreateDirectory("Settings");
             OpenDatabase();
+            _radio = new Radio(RadioFile);
 
             _main = new Form();
             _main.Text = "RCForb Server v" + Utils.GetVersionNumber();
@@ -41,6 +45,9 @@ namespace RCForb
             ToolStripMenuItem tables = AddMenuItem(AddMenu("Database"), "Tables", null);
             foreach (string[] table in _db.QueryWithResults("SELECT name FROM sqlite_master WHERE type='table' ORDER BY name").Values)
                 AddMenuItem(tables, table[0], (s, e) => TableManagerDialog.ShowDialog(_db, ((ToolStripItem)s).Text));
+            ToolStripMenuItem radio = AddMenu("Radio");
+            AddMenuItem(radio, "Radio Connection", (s, e) => ShowRadioConnectionWizard(false));
+            AddMenuItem(radio, "Other Devices", (s, e) => ShowRadioConnectionWizard(true));
 
             _main.Controls.Add(_tabs);
             _main.Controls.Add(_menu);
@@ -56,6 +63,19 @@ namespace RCForb
             _db = new Database(DatabaseFile);
             if (isNew)
                 _db.QueryWithResults(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "rcforb.sql")));
+        }
+
+        /// <summary>
+        /// After a Save the radio is made anew from the saved settings.
+        /// </summary>
+        private void ShowRadioConnectionWizard(bool otherDevices)
+        {
+            using (RadioConnectionWizard wizard = new RadioConnectionWizard())
+            {
+                wizard.ShowOtherDevicesTabOnStart = otherDevices;
+                if (wizard.ShowDialog(_main) == DialogResult.OK)
+                    _radio = new Radio(RadioFile);
+            }
         }
 
         /// <summary>

@@ -104,19 +104,19 @@ namespace RCForb.Tests
     public class TestFolder : IDisposable
     {
         private string _previous = Directory.GetCurrentDirectory();
-        public string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rcforb-test-" + Guid.NewGuid().ToString("N"));
+        public string Folder = Path.Combine(Path.GetTempPath(), "rcforb-test-" + Guid.NewGuid().ToString("N"));
 
         public TestFolder()
         {
-            Directory.CreateDirectory(Path);
-            Directory.SetCurrentDirectory(Path);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", System.IO.Path.Combine(Path, "user"));
+            Directory.CreateDirectory(Folder);
+            Directory.SetCurrentDirectory(Folder);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Folder, "user"));
         }
 
         public void Dispose()
         {
             Directory.SetCurrentDirectory(_previous);
-            try { Directory.Delete(Path, true); } catch (IOException) { }
+            try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
     }
 }

@@ -838,6 +838,7 @@ namespace RCForb.Dialogs
             _serialRTS.TabIndex = 14;
             _serialRTS.Text = "RTS";
             _serialRTS.UseVisualStyleBackColor = true;
+            _serialRTS.CheckedChanged += _serialRTS_CheckedChanged;
             // 
             // _serialPort
             // 
@@ -2484,7 +2485,7 @@ namespace RCForb.Dialogs
             panelPTT.Enabled = false;
             panelRemoteLink.Enabled = false;
 
-            if ( File.Exists( "Settings\\radio.xml" ) )
+            if ( File.Exists( "Settings/radio.xml" ) )
             {
                 RCF.XmlDoc _doc = new RCF.XmlDoc( "Settings\\radio.xml" );
 
@@ -2637,7 +2638,7 @@ namespace RCForb.Dialogs
                 SetRadioDriverComboBox( GetStringForRadioDriverId( "-1" ) );
             }
 
-            if ( File.Exists( "Settings\\amp.xml" ) )
+            if ( File.Exists( "Settings/amp.xml" ) )
             {
                 RCF.XmlDoc _doc = new RCF.XmlDoc( "Settings\\amp.xml" );
 
@@ -2677,7 +2678,7 @@ namespace RCForb.Dialogs
                 _ampDriver.SelectedIndex = 0;
             }
 
-            if ( File.Exists( "Settings\\rotator.xml" ) )
+            if ( File.Exists( "Settings/rotator.xml" ) )
             {
                 RCF.XmlDoc _doc = new RCF.XmlDoc( "Settings\\rotator.xml" );
 
@@ -2704,7 +2705,7 @@ namespace RCForb.Dialogs
                 _rotatorDriver.SelectedIndex = 0;
             }
 
-            if ( File.Exists( "Settings\\switch.xml" ) )
+            if ( File.Exists( "Settings/switch.xml" ) )
             {
                 RCF.XmlDoc _doc = new RCF.XmlDoc( "Settings\\switch.xml" );
 
@@ -3227,8 +3228,8 @@ namespace RCForb.Dialogs
             }
             else
             {
-                if ( File.Exists( "Settings\\amp.xml" ) )
-                    File.Delete( "Settings\\amp.xml" );
+                if ( File.Exists( "Settings/amp.xml" ) )
+                    File.Delete( "Settings/amp.xml" );
             }
 
             // Save Rotator Configuration
@@ -3243,8 +3244,8 @@ namespace RCForb.Dialogs
             }
             else
             {
-                if ( File.Exists( "Settings\\rotator.xml" ) )
-                    File.Delete( "Settings\\rotator.xml" );
+                if ( File.Exists( "Settings/rotator.xml" ) )
+                    File.Delete( "Settings/rotator.xml" );
             }
 
             // Save Switch Configuration
@@ -3259,8 +3260,8 @@ namespace RCForb.Dialogs
             }
             else
             {
-                if ( File.Exists( "Settings\\switch.xml" ) )
-                    File.Delete( "Settings\\switch.xml" );
+                if ( File.Exists( "Settings/switch.xml" ) )
+                    File.Delete( "Settings/switch.xml" );
             }
         }
 
@@ -3348,7 +3349,7 @@ namespace RCForb.Dialogs
             EnableTabs();
             //pick up where you left off
             int _type = -1;
-            if ( File.Exists( "Settings\\radio.xml" ) )
+            if ( File.Exists( "Settings/radio.xml" ) )
             {
                 RCF.XmlDoc _doc = new RCF.XmlDoc( "Settings\\radio.xml" );
                 _type = RCF.Numeric.ToInt( _doc.GetValue( "Type" ) );
@@ -3496,7 +3497,7 @@ namespace RCForb.Dialogs
 
                 //last driver
                 int _type = 1;
-                if ( File.Exists( "Settings\\radio.xml" ) )
+                if ( File.Exists( "Settings/radio.xml" ) )
                 {
                     RCF.XmlDoc _doc = new RCF.XmlDoc( "Settings\\radio.xml" );
                     _type = RCF.Numeric.ToInt( _doc.GetValue( "Type" ) );
@@ -3537,7 +3538,7 @@ namespace RCForb.Dialogs
 
                 //last driver
                 int _type = 2;
-                if ( File.Exists( "Settings\\radio.xml" ) )
+                if ( File.Exists( "Settings/radio.xml" ) )
                 {
                     RCF.XmlDoc _doc = new RCF.XmlDoc( "Settings\\radio.xml" );
                     _type = RCF.Numeric.ToInt( _doc.GetValue( "Type" ) );
@@ -3571,7 +3572,7 @@ namespace RCForb.Dialogs
 
                 //last driver
                 int _type = -1;
-                if ( File.Exists( "Settings\\radio.xml" ) )
+                if ( File.Exists( "Settings/radio.xml" ) )
                 {
                     RCF.XmlDoc _doc = new RCF.XmlDoc( "Settings\\radio.xml" );
                     _type = RCF.Numeric.ToInt( _doc.GetValue( "Type" ) );
