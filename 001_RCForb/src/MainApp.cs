@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using RCF;
+using RCForb.Controls;
 using RCForb.Dialogs;
 
 namespace RCForb
@@ -16,9 +17,12 @@ namespace RCForb
         private static readonly string DatabaseFile = Path.Combine("Settings", "rcforb.db");
 
         private static readonly string RadioFile = Path.Combine("Settings", "radio.xml");
+        private static readonly string ProfileFile = Path.Combine("Settings", "server.xml");
 
         private Database _db;
         private Radio _radio;
+        private Profile _profile;
+        private PublishingControl _publishing;
         private Form _main;
         private MenuStrip _menu;
         private TabControl _tabs;
@@ -29,6 +33,7 @@ namespace RCForb
                 Directory.CreateDirectory("Settings");
             OpenDatabase();
             _radio = new Radio(RadioFile);
+            _profile = File.Exists(ProfileFile) ? Profile.LoadXML(ProfileFile) : ServerConfigDialog.GenerateNewConfig();
 
             _main = new Form();
             _main.Text = "RCForb Server v" + Utils.GetVersionNumber();
@@ -41,6 +46,7 @@ namespace RCForb
             _menu = new MenuStrip();
 
             ToolStripMenuItem file = AddMenu("File");
+            AddMenuItem(file, "Server Configuration", (s, e) => ShowServerConfiguration());
             AddMenuItem(file, "Exit", (s, e) => _main.Close());
             ToolStripMenuItem tables = AddMenuItem(AddMenu("Database"), "Tables", null);
             foreach (string[] table in _db.QueryWithResults("SELECT name FROM sqlite_master WHERE type='table' ORDER BY name").Values)
@@ -48,10 +54,18 @@ namespace RCForb
             ToolStripMenuItem radio = AddMenu("Radio");
             AddMenuItem(radio, "Radio Connection", (s, e) => ShowRadioConnectionWizard(false));
             AddMenuItem(radio, "Other Devices", (s, e) => ShowRadioConnectionWizard(true));
+            AddMenuItem(AddMenu("Help"), "Check for Updates", (s, e) => CheckForUpdates(true));
+
+            _publishing = new PublishingControl();
+            _publishing.ShowControls();
+            _publishing.ReadConfig(_profile);
+            _publishing.RestartRequired += (s, e) => Application.Restart();
+            AddTab("Publishing", _publishing);
 
             _main.Controls.Add(_tabs);
             _main.Controls.Add(_menu);
             _main.MainMenuStrip = _menu;
+            _main.Shown += (s, e) => CheckForUpdates(false);
         }
 
         /// <summary>
@@ -65,6 +79,33 @@ namespace RCForb
                 _db.QueryWithResults(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "rcforb.sql")));
         }
 
+        private void CheckForUpdates(bool notifyOnUsingLatest)
+        {
+            AutoUpdate.BeginIsUpdateAvailable(_main, AutoUpdate.ApplicationType.RCForbServerv08, Utils.GetVersionNumber(), notifyOnUsingLatest: notifyOnUsingLatest);
+        }
+
+        /// <summary>
+        /// Save and Restart, and Restart, start the program again; Save and Close and Close keep it
+        /// running.
+        /// </summary>
+        private void ShowServerConfiguration()
+        {
+            using (ServerConfigDialog dialog = new ServerConfigDialog())
+            {
+                dialog.LoadConfig(_profile);
+                switch (dialog.ShowDialog(_main))
+                {
+                    case DialogResult.OK:
+                    case DialogResult.Retry:
+                        Application.Restart();
+                        break;
+                    case DialogResult.Ignore:
+                        _publishing.ReadConfig(_profile);
+                        break;
+                }
+            }
+        }
+
         /// <summary>
         /// After a Save the radio is made anew from the saved settings.
         /// </summary>
@@ -75,6 +116,7 @@ namespace RCForb
                 wizard.ShowOtherDevicesTabOnStart = otherDevices;
                 if (wizard.ShowDialog(_main) == DialogResult.OK)
                     _radio = new Radio(RadioFile);
+            _profile = File.Exists(ProfileFile) ? Profile.LoadXML(ProfileFile) : ServerConfigDialog.GenerateNewConfig();
             }
         }
 
@@ -84,6 +126,14 @@ namespace RCForb
         public Form Run()
         {
             return _main;
+        }
+
+        private void AddTab(string text, Control view)
+        {
+            TabPage page = new TabPage(text);
+            view.Dock = DockStyle.Fill;
+            page.Controls.Add(view);
+            _tabs.TabPages.Add(page);
         }
 
         private ToolStripMenuItem AddMenu(string text)

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -99,10 +98,7 @@ namespace RCForb.Tests
 
             public K3Link()
             {
-                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
+                int port = Ui.FreePort();
                 Environment.SetEnvironmentVariable("VSPORT_TCP_PORT", port.ToString());
                 K3 = new VirtualElecraftK3(new VirtualComPort("COM" + port), Radio);
                 K3.Connect();

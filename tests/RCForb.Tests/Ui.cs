@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -41,6 +43,18 @@ namespace RCForb.Tests
                 items = item.DropDownItems;
             }
             return item;
+        }
+
+        /// <summary>
+        /// A TCP port on 127.0.0.1 that nothing listens on now.
+        /// </summary>
+        public static int FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
 
         public static T Find<T>(Control root, string name) where T : Control
@@ -90,11 +104,16 @@ namespace RCForb.Tests
         }
 
         /// <summary>
-        /// Answers the next message box with the given result.
+        /// Answers the next message box with the given result, and gives its text to read.
         /// </summary>
-        public static void Answer(DialogResult result)
+        public static void Answer(DialogResult result, Action<string> read = null)
         {
-            WhenShown(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = result);
+            WhenShown(f => f.GetType().Name == "MessageBoxForm", f =>
+            {
+                if (read != null)
+                    read((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                f.DialogResult = result;
+            });
         }
     }
 
