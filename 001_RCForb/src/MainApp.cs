@@ -23,6 +23,8 @@ namespace RCForb
         private Radio _radio;
         private Profile _profile;
         private PublishingControl _publishing;
+        private ChatView _chat;
+        private MemoryManagerControl _memories;
         private Form _main;
         private MenuStrip _menu;
         private TabControl _tabs;
@@ -56,6 +58,14 @@ namespace RCForb
             AddMenuItem(radio, "Other Devices", (s, e) => ShowRadioConnectionWizard(true));
             AddMenuItem(AddMenu("Help"), "Check for Updates", (s, e) => CheckForUpdates(true));
 
+            _chat = new ChatView();
+            _chat.Init(_db);
+            _chat.Chat += OnChat;
+            AddTab("Chat", _chat);
+            _memories = new MemoryManagerControl();
+            AddTab("Memories", _memories);
+            _memories.Refresh(_db, _radio);
+
             _publishing = new PublishingControl();
             _publishing.ShowControls();
             _publishing.ReadConfig(_profile);
@@ -66,6 +76,7 @@ namespace RCForb
             _main.Controls.Add(_menu);
             _main.MainMenuStrip = _menu;
             _main.Shown += (s, e) => CheckForUpdates(false);
+            _chat.RefreshChats();
         }
 
         /// <summary>
@@ -77,6 +88,18 @@ namespace RCForb
             _db = new Database(DatabaseFile);
             if (isNew)
                 _db.QueryWithResults(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "rcforb.sql")));
+        }
+
+        /// <summary>
+        /// A chat typed on the Chat tab ("post::chat::text") is stored under the server's name and
+        /// shown, its text URI-escaped as the chat view keeps it.
+        /// </summary>
+        private void OnChat(object sender, EventArgs e)
+        {
+            string message = Uri.EscapeDataString(((string)sender).Substring("post::chat::".Length));
+            string date = DateTime.Now.ToString(Database.DateTimeFormat);
+            _db.Insert("chats", new string[] { "name", "date", "message" }, new string[] { _profile.Name, date, message });
+            _chat.AppendChat("chat::" + _profile.Name + "::" + date + "::" + message);
         }
 
         private void CheckForUpdates(bool notifyOnUsingLatest)
@@ -115,7 +138,10 @@ namespace RCForb
             {
                 wizard.ShowOtherDevicesTabOnStart = otherDevices;
                 if (wizard.ShowDialog(_main) == DialogResult.OK)
+                {
                     _radio = new Radio(RadioFile);
+                    _memories.Refresh(_db, _radio);
+                }
             _profile = File.Exists(ProfileFile) ? Profile.LoadXML(ProfileFile) : ServerConfigDialog.GenerateNewConfig();
             }
         }

@@ -43,7 +43,7 @@ CREATE TABLE memories (
     id INTEGER PRIMARY KEY,
     name TEXT DEFAULT '',
     description TEXT DEFAULT '',
-    frequency TEXT DEFAULT '',
+    frequency NUMERIC DEFAULT '',
     mode TEXT DEFAULT '',
     filter TEXT DEFAULT '',
     ctcss TEXT DEFAULT '',

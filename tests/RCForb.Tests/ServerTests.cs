@@ -122,8 +122,8 @@ namespace RCForb.Tests
                 bool okOffered = true;
                 Ui.WhenShown<OnlineCheckerDialog>(dialog =>
                 {
-                    listed = dialog.Controls.OfType<ListBox>().Single().Items.Cast<string>().ToArray();
-                    okOffered = dialog.Controls.OfType<FlowLayoutPanel>().Single().Controls.Cast<Button>().First(b => b.Text == "OK").Visible;
+                    listed = Ui.Find<ListBox>(dialog, "Ports").Items.Cast<string>().ToArray();
+                    okOffered = Ui.Find<Button>(dialog, "_accept").Visible;
                     dialog.Close();
                 });
                 publishing.OnlinePortCheck(null, profile);

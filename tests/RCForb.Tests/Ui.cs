@@ -104,6 +104,32 @@ namespace RCForb.Tests
         }
 
         /// <summary>
+        /// Answers the next open or save file dialog with the given file.
+        /// </summary>
+        public static void AnswerFileDialog(string path)
+        {
+            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            WhenShown(f => f.GetType().Name == "DialogForm", f =>
+            {
+                object dialog = f.GetType().GetField("owner", flags).GetValue(f);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = path;
+                Click((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog));
+            });
+        }
+
+        /// <summary>
+        /// Lets the message loop run until condition holds, or three seconds have passed.
+        /// </summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 150 && !condition(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
         /// Answers the next message box with the given result, and gives its text to read.
         /// </summary>
         public static void Answer(DialogResult result, Action<string> read = null)
@@ -129,6 +155,9 @@ namespace RCForb.Tests
         {
             Directory.CreateDirectory(Folder);
             Directory.SetCurrentDirectory(Folder);
+            // The user folder, and the desktop where Mono's file dialogs start, are kept here too.
+            Directory.CreateDirectory(Path.Combine(Folder, "user"));
+            File.WriteAllText(Path.Combine(Folder, "user", "user-dirs.dirs"), "XDG_DESKTOP_DIR=\"" + Folder + "\"\n");
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Folder, "user"));
         }
 
