@@ -56,6 +56,12 @@ namespace RCForb
             ToolStripMenuItem radio = AddMenu("Radio");
             AddMenuItem(radio, "Radio Connection", (s, e) => ShowRadioConnectionWizard(false));
             AddMenuItem(radio, "Other Devices", (s, e) => ShowRadioConnectionWizard(true));
+            ToolStripMenuItem users = AddMenu("Users");
+            AddMenuItem(users, "Users", (s, e) => ShowManager(new UserManagerDialog(_db, _radio)));
+            AddMenuItem(users, "IPs", (s, e) => ShowManager(new IpManagerDialog(_db, _radio)));
+            AddMenuItem(users, "Club Members", (s, e) => ShowManager(new ClubManagerDialog(_db, _radio)));
+            AddMenuItem(users, "TX Permissions", (s, e) => ShowManager(new TXManagerDialog(_db, _radio)));
+            AddMenuItem(users, "Other Devices", (s, e) => ShowManager(new OtherDeviceManagerDialog(_db)));
             AddMenuItem(AddMenu("Help"), "Check for Updates", (s, e) => CheckForUpdates(true));
 
             _chat = new ChatView();
@@ -100,6 +106,12 @@ namespace RCForb
             string date = DateTime.Now.ToString(Database.DateTimeFormat);
             _db.Insert("chats", new string[] { "name", "date", "message" }, new string[] { _profile.Name, date, message });
             _chat.AppendChat("chat::" + _profile.Name + "::" + date + "::" + message);
+        }
+
+        private void ShowManager(Form manager)
+        {
+            using (manager)
+                manager.ShowDialog(_main);
         }
 
         private void CheckForUpdates(bool notifyOnUsingLatest)

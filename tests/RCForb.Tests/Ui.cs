@@ -67,8 +67,14 @@ namespace RCForb.Tests
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
         }
 
+        private static bool MessageBoxIsOpen()
+        {
+            return Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+        }
+
         /// <summary>
-        /// Runs act once on the first visible open form that match accepts.
+        /// Runs act once on the first visible open form that match accepts. It waits while a
+        /// message box is open, since a box can only close once act has returned.
         /// </summary>
         public static void WhenShown(Func<Form, bool> match, Action<Form> act)
         {
@@ -76,6 +82,8 @@ namespace RCForb.Tests
             timer.Interval = 50;
             timer.Tick += (s, e) =>
             {
+                if (MessageBoxIsOpen())
+                    return;
                 foreach (Form form in Application.OpenForms)
                 {
                     if (form.Visible && match(form))
@@ -130,16 +138,32 @@ namespace RCForb.Tests
         }
 
         /// <summary>
-        /// Answers the next message box with the given result, and gives its text to read.
+        /// Answers the next message box with the given result, and gives its text to read. The
+        /// answer is given again on each tick until the box has closed, since a box that has only
+        /// just shown may not take it yet.
         /// </summary>
         public static void Answer(DialogResult result, Action<string> read = null)
         {
-            WhenShown(f => f.GetType().Name == "MessageBoxForm", f =>
+            Form answered = null;
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
             {
-                if (read != null)
-                    read((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                f.DialogResult = result;
-            });
+                if (answered != null && !answered.Visible)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    return;
+                }
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                if (box == null)
+                    return;
+                if (answered == null && read != null)
+                    read((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                answered = box;
+                box.DialogResult = result;
+            };
+            timer.Start();
         }
     }
 

@@ -29,6 +29,7 @@ namespace RCForb.Dialogs
         private Button buttonApprove;
         private Button buttonRefresh;
         private Button buttonDeny;
+        private Button buttonVerify;
 
         private Panel panel1;
         private ListBox listBoxApproved;
@@ -433,6 +434,7 @@ namespace RCForb.Dialogs
             this.buttonRemove = new System.Windows.Forms.Button();
             this.buttonApprove = new System.Windows.Forms.Button();
             this.buttonRefresh = new System.Windows.Forms.Button();
+            this.buttonVerify = new System.Windows.Forms.Button();
             this.panel1 = new System.Windows.Forms.Panel();
             this.listBoxApproved = new System.Windows.Forms.ListBox();
             this.labelMembers = new System.Windows.Forms.Label();
@@ -513,6 +515,7 @@ namespace RCForb.Dialogs
             this.panel3.Controls.Add(this.buttonDeny);
             this.panel3.Controls.Add(this.buttonRemove);
             this.panel3.Controls.Add(this.buttonApprove);
+            this.panel3.Controls.Add(this.buttonVerify);
             this.panel3.Controls.Add(this.buttonRefresh);
             this.panel3.Dock = System.Windows.Forms.DockStyle.Left;
             this.panel3.Location = new System.Drawing.Point(125, 5);
@@ -553,6 +556,15 @@ namespace RCForb.Dialogs
             this.buttonApprove.Text = "Approve / Edit";
             this.buttonApprove.UseVisualStyleBackColor = true;
             this.buttonApprove.Click += new System.EventHandler(this.buttonApprove_Click);
+            // 
+            // buttonVerify
+            // 
+            this.buttonVerify.Dock = System.Windows.Forms.DockStyle.Top;
+            this.buttonVerify.Name = "buttonVerify";
+            this.buttonVerify.Size = new System.Drawing.Size(106, 23);
+            this.buttonVerify.Text = "Verify Lic.";
+            this.buttonVerify.UseVisualStyleBackColor = true;
+            this.buttonVerify.Click += new System.EventHandler(this.buttonVerify_Click);
             // 
             // buttonRefresh
             // 
