@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using RCF;
 using RCForb.Controls;
@@ -62,6 +64,10 @@ namespace RCForb
             AddMenuItem(users, "Club Members", (s, e) => ShowManager(new ClubManagerDialog(_db, _radio)));
             AddMenuItem(users, "TX Permissions", (s, e) => ShowManager(new TXManagerDialog(_db, _radio)));
             AddMenuItem(users, "Other Devices", (s, e) => ShowManager(new OtherDeviceManagerDialog(_db)));
+            ToolStripMenuItem router = AddMenu("Router");
+            AddMenuItem(router, "Find Routers", (s, e) => uPnPForwarding.StartRouterDiscovery());
+            AddMenuItem(router, "Forward Ports", (s, e) => ForwardPorts(true));
+            AddMenuItem(router, "Remove Port Forwards", (s, e) => ForwardPorts(false));
             AddMenuItem(AddMenu("Help"), "Check for Updates", (s, e) => CheckForUpdates(true));
 
             _chat = new ChatView();
@@ -106,6 +112,34 @@ namespace RCForb
             string date = DateTime.Now.ToString(Database.DateTimeFormat);
             _db.Insert("chats", new string[] { "name", "date", "message" }, new string[] { _profile.Name, date, message });
             _chat.AppendChat("chat::" + _profile.Name + "::" + date + "::" + message);
+        }
+
+        /// <summary>
+        /// Forwards, or removes the forwards of, the server port, and the audio and VOIP ports
+        /// where the profile uses them, on the routers found so far, and says how it went.
+        /// </summary>
+        private void ForwardPorts(bool forward)
+        {
+            if (!uPnPForwarding.FoundRouter)
+            {
+                MessageBox.Show(_main, "No router was found. Use Router, Find Routers first, and try again once it has answered.", "Router", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            List<string> ports = new List<string> { _profile.RadioServerPort };
+            if (!_profile.AudioType.ToLower().Contains("disabled"))
+                ports.Add(_profile.AudioPort);
+            if (Numeric.ToBool(_profile.UseVOIP))
+                ports.Add(_profile.VOIPPort);
+            StringBuilder report = new StringBuilder();
+            foreach (string port in ports)
+            {
+                int number = Numeric.ToInt(port);
+                bool done = forward
+                    ? uPnPForwarding.ForwardPortOnAllRouters("RCForb", uPnPForwarding.PortType.BOTH, number, number)
+                    : uPnPForwarding.RemovePortOnAllRouters("RCForb", uPnPForwarding.PortType.BOTH, number, number);
+                report.AppendLine("Port " + number + ": " + (done ? (forward ? "forwarded" : "removed") : (forward ? "not forwarded" : "no forward removed")));
+            }
+            MessageBox.Show(_main, report.ToString(), "Router", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void ShowManager(Form manager)
@@ -190,6 +224,8 @@ namespace RCForb
 
         public void Dispose()
         {
+            if (uPnPForwarding.RouterDiscoveryRunning)
+                uPnPForwarding.StopRouterDiscovery();
             _db.Close();
             _main.Dispose();
         }

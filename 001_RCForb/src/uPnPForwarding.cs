@@ -5,6 +5,7 @@ using System.Net.NetworkInformation;
 using System.Threading;
 using System.Windows.Forms;
 using System.Net;
+using Mono.Nat;
 
 namespace RCForb
 {
@@ -53,8 +54,6 @@ namespace RCForb
             if (!_NatUtilityEventsAttached)
             {
                 Mono.Nat.NatUtility.DeviceFound += NatUtility_DeviceFound;
-                Mono.Nat.NatUtility.DeviceLost += NatUtility_DeviceLost;
-                Mono.Nat.NatUtility.UnhandledException += NatUtility_UnhandledException;
                 _NatUtilityEventsAttached = true;
             }
 
@@ -80,18 +79,16 @@ namespace RCForb
             {
                 _NatUtilityEventsAttached = false;
                 Mono.Nat.NatUtility.DeviceFound -= NatUtility_DeviceFound;
-                Mono.Nat.NatUtility.DeviceLost -= NatUtility_DeviceLost;
-                Mono.Nat.NatUtility.UnhandledException -= NatUtility_UnhandledException;
             }
 
             // dispose.
             try
             {
-                Mono.Nat.NatUtility.Dispose();
+                Mono.Nat.NatUtility.StopDiscovery();
             }
             finally
             {
-                // Set in finally, so the flag is cleared even when disposal throws; the exception
+                // Set in finally, so the flag is cleared even when stopping throws; the exception
                 // still propagates.
                 RouterDiscoveryRunning = false;
             }
@@ -209,15 +206,16 @@ namespace RCForb
             {
                 foreach (var mapping in mappings)
                 {
-                    // Compares protocol names case-insensitively, so Tcp matches TCP; BOTH never
-                    // equals a single protocol name, so it removes nothing.
+                    // Compares protocol names case-insensitively, so Tcp matches TCP; BOTH matches
+                    // either protocol.
                     if (mapping.PrivatePort == localPort && mapping.PublicPort == publicPort
-                        && mapping.Protocol.ToString().ToLower() == type.ToString().ToLower())
+                        && (type == PortType.BOTH || mapping.Protocol.ToString().ToLower() == type.ToString().ToLower()))
                     {
                         // remove it
                         try
                         {
                             device.DeletePortMap(mapping);
+                            found = true;
                         }
                         catch (Exception)
                         {
@@ -226,7 +224,6 @@ namespace RCForb
                 }
             }
 
-            // found is never set, so this always returns false even after a deletion.
             return found;
         }
 
@@ -236,8 +233,7 @@ namespace RCForb
             switch (portType)
             {
                 case PortType.TCP:
-                    map = new Mono.Nat.Mapping(Mono.Nat.Protocol.Tcp, localPort, publicPort);
-                    map.Description = appName;
+                    map = new Mono.Nat.Mapping(Mono.Nat.Protocol.Tcp, localPort, publicPort, 0, appName);
                     try
                     {
                         device.CreatePortMap(map);
@@ -248,8 +244,7 @@ namespace RCForb
                     }
                     break;
                 case PortType.UDP:
-                    map = new Mono.Nat.Mapping(Mono.Nat.Protocol.Udp, localPort, publicPort);
-                    map.Description = appName;
+                    map = new Mono.Nat.Mapping(Mono.Nat.Protocol.Udp, localPort, publicPort, 0, appName);
                     try
                     {
                         device.CreatePortMap(map);
@@ -262,8 +257,7 @@ namespace RCForb
                 // Adds TCP and then UDP; if UDP fails the TCP mapping stays on the router though
                 // false is returned.
                 case PortType.BOTH:
-                    map = new Mono.Nat.Mapping(Mono.Nat.Protocol.Tcp, localPort, publicPort);
-                    map.Description = appName;
+                    map = new Mono.Nat.Mapping(Mono.Nat.Protocol.Tcp, localPort, publicPort, 0, appName);
                     try
                     {
                         device.CreatePortMap(map);
@@ -274,8 +268,7 @@ namespace RCForb
                     }
 
                     // Ok, add UDP.
-                    map = new Mono.Nat.Mapping(Mono.Nat.Protocol.Udp, localPort, publicPort);
-                    map.Description = appName;
+                    map = new Mono.Nat.Mapping(Mono.Nat.Protocol.Udp, localPort, publicPort, 0, appName);
                     try
                     {
                         device.CreatePortMap(map);
@@ -296,8 +289,7 @@ namespace RCForb
             bool result = false;
             for (int i = 0; i < devices.Count; ++i)
             {
-                // Since RemovePort always returns false, every router is tried and the result is
-                // false.
+                // Stops at the first router that had the forward and removed it.
                 if (RemovePort(devices[i], name, portType, localPort, publicPort))
                     return true;
                 // The 100 ms pause spaces out requests to successive routers.
