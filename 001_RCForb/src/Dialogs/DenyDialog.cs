@@ -15,6 +15,7 @@ namespace RCForb.Dialogs
         {
             _user = AddText("user");
             _user.ReadOnly = true;
+            _user.TabStop = false;
             _reason = AddText("reason");
         }
 

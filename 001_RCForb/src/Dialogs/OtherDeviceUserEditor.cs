@@ -18,6 +18,7 @@ namespace RCForb.Dialogs
         {
             _user = AddText("user");
             _user.ReadOnly = true;
+            _user.TabStop = false;
             _amp = AddCheck("amp");
             _rotator = AddCheck("rotator");
             _switch = AddCheck("switch");
