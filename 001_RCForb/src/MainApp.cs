@@ -188,7 +188,6 @@ namespace RCForb
                     _radio = new Radio(RadioFile);
                     _memories.Refresh(_db, _radio);
                 }
-            _profile = File.Exists(ProfileFile) ? Profile.LoadXML(ProfileFile) : ServerConfigDialog.GenerateNewConfig();
             }
         }
 
