@@ -159,8 +159,7 @@ namespace RCF
 
         public void SaveSetting(string name, string value)
         {
-            SqliteParameter[] parameters = Parameters(new string[] { name, value });
-            if (Execute("UPDATE settings SET value=@p1 WHERE name=@p0", parameters) == 0)
+            if (Execute("UPDATE settings SET value=@p1 WHERE name=@p0", Parameters(new string[] { name, value })) == 0)
                 Execute("INSERT INTO settings (name,value) VALUES (@p0,@p1)", Parameters(new string[] { name, value }));
         }
 

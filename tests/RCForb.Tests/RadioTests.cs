@@ -130,19 +130,13 @@ namespace RCForb.Tests
             }
         }
 
-        private static void WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 60 && !condition(); i++)
-                Thread.Sleep(50);
-        }
-
         [Fact]
         public void AFrequencySetOverThePortReachesTheRadioAndAQueryIsAnswered()
         {
             using (K3Link link = new K3Link())
             {
                 link.Send("FA00014074000;");
-                WaitFor(() => link.Radio.GetFrequency() == "14074000");
+                Ui.WaitFor(() => link.Radio.GetFrequency() == "14074000");
                 Assert.Equal("14074000", link.Radio.GetFrequency());
 
                 link.Radio.SetDropdown("Mode", "CW");
@@ -183,7 +177,7 @@ namespace RCForb.Tests
                 int changes = 0;
                 link.Radio.Frequency += (s, e) => changes++;
                 link.Send("FA00014000000;FA00014100000;FA00014150000;");
-                WaitFor(() => link.Radio.GetFrequency() == "14150000");
+                Ui.WaitFor(() => link.Radio.GetFrequency() == "14150000");
                 Thread.Sleep(200);
                 Assert.Equal("14150000", link.Radio.GetFrequency());
                 Assert.True(changes < 3);
