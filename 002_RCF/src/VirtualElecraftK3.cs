@@ -509,11 +509,10 @@ namespace RCF
                                 dbindex = Math.Min(Math.Max(Numeric.ToInt(read.Substring(3)), 0), UpDnStepSizes.Length - 1);
                             tmpzystep = UpDnStepSizes[dbindex];
                             tmpzyfreq = Math.Round(Numeric.ToDouble(_radio.RadioState.frequencyB) - (tmpzystep));
-                            // The step is applied only when the result is below the last VFO A
+                            // The step is applied only when the result is below the last VFO B
                             // frequency sent, or when nothing has been sent yet, because
-                            // lastzyfreq is 0. This check uses the VFO A value even on this VFO B
-                            // branch.
-                            if (tmpzyfreq < lastzyfreq || lastzyfreq == 0)
+                            // lastzybfreq is 0.
+                            if (tmpzyfreq < lastzybfreq || lastzybfreq == 0)
                                 SetFrequencyB(tmpzyfreq + "");
                         }
                         else
@@ -1052,10 +1051,9 @@ namespace RCF
                                 index = Math.Min(Math.Max(Numeric.ToInt(read.Substring(3)), 0), UpDnStepSizes.Length - 1);
                             tmpzystep = UpDnStepSizes[index];
                             tmpzyfreq = Math.Round(Numeric.ToDouble(_radio.RadioState.frequencyB) + (tmpzystep));
-                            // As with DN, the move is taken only when the result is below
-                            // lastzyfreq or nothing has been sent yet, so after any frequency has
-                            // been set an upward step that rises above it is skipped.
-                            if (tmpzyfreq < lastzyfreq || lastzyfreq == 0)
+                            // The mirror of DN: the move is taken only when the result is above
+                            // lastzybfreq or nothing has been sent yet.
+                            if (tmpzyfreq > lastzybfreq || lastzybfreq == 0)
                                 SetFrequencyB(tmpzyfreq + "");
                         }
                         else
@@ -1065,7 +1063,7 @@ namespace RCF
                                 index = Math.Min(Math.Max(Numeric.ToInt(read.Substring(2)), 0), UpDnStepSizes.Length - 1);
                             tmpzystep = UpDnStepSizes[index];
                             tmpzyfreq = Math.Round(Numeric.ToDouble(_radio.RadioState.frequency) + (tmpzystep));
-                            if (tmpzyfreq < lastzyfreq || lastzyfreq == 0)
+                            if (tmpzyfreq > lastzyfreq || lastzyfreq == 0)
                                 SetFrequency(tmpzyfreq + "");
                         }
                         break;
@@ -1267,7 +1265,7 @@ namespace RCF
                 case "5":
                     return "AM";
                 case "6":
-                    if (!_radio.RadioState.HasDropdownItem(dropdownName, "FSK"))
+                    if (_radio.RadioState.HasDropdownItem(dropdownName, "FSK"))
                         return "FSK";
                     if (!_radio.RadioState.HasDropdownItem(dropdownName, "DATA"))
                         return "USB";
@@ -1286,7 +1284,7 @@ namespace RCF
                 case "8":
                     return "PKT-L";
                 case "9":
-                    if (!_radio.RadioState.HasDropdownItem(dropdownName, "FSK-R"))
+                    if (_radio.RadioState.HasDropdownItem(dropdownName, "FSK-R"))
                         return "FSK-R";
                     if (!_radio.RadioState.HasDropdownItem(dropdownName, "DATA-R"))
                         return "USB";

@@ -143,6 +143,20 @@ namespace RCForb.Tests
                 link.Send("FA;MD;");
                 Assert.Equal("FA00014074000;", link.Read());
                 Assert.Equal("MD3;", link.Read());
+
+                // UP after a set moves up, DNB moves VFO B, and MD6 selects DATA on a radio
+                // without FSK.
+                link.Send("UP4;");
+                Ui.WaitFor(() => link.Radio.GetFrequency() == "14075000");
+                Assert.Equal("14075000", link.Radio.GetFrequency());
+                link.Send("FB00021000000;");
+                Ui.WaitFor(() => link.Radio.GetFrequencyB() == "21000000");
+                link.Send("DNB4;");
+                Ui.WaitFor(() => link.Radio.GetFrequencyB() == "20999000");
+                Assert.Equal("20999000", link.Radio.GetFrequencyB());
+                link.Send("MD6;");
+                Ui.WaitFor(() => link.Radio.GetDropdown("Mode") == "DATA");
+                Assert.Equal("DATA", link.Radio.GetDropdown("Mode"));
             }
         }
 
