@@ -26,14 +26,20 @@ namespace RCForb.Tests
                 Assert.Contains("[Hill Top | " + DateTime.Now.ToString("yyyy-MM-dd"), panel.Text);
                 Assert.Contains("QSY to 7.074 &amp; back", panel.Text);
 
-                Ui.Find<TextBox>(main, "_searchText").Text = "Nobody*";
+                // A search replaces the view with its results alone.
+                new Database(Path.Combine("Settings", "rcforb.db")).Insert("chats", new[] { "name", "date", "message" }, new[] { "W2XYZ", DateTime.Now.ToString(Database.DateTimeFormat), "QRV%20on%2040m" });
+                Ui.Find<TextBox>(main, "_searchText").Text = "W2*";
                 Ui.Click(Ui.Find<Button>(main, "_searchButton"));
-                Ui.WaitFor(() => false);
+                Ui.WaitFor(() => panel.Text.Contains("QRV on 40m"));
+                Assert.Contains("QRV on 40m", panel.Text);
                 Assert.DoesNotContain("QSY", panel.Text);
+                // The view's repaint timer is let go after it has shown the page.
+                System.Threading.Thread.Sleep(200);
                 Ui.Find<TextBox>(main, "_searchText").Text = "Hill*";
                 Ui.Click(Ui.Find<Button>(main, "_searchButton"));
                 Ui.WaitFor(() => panel.Text.Contains("QSY to 7.074 &amp; back"));
                 Assert.Contains("QSY to 7.074 &amp; back", panel.Text);
+                Assert.DoesNotContain("QRV", panel.Text);
             }
         }
 

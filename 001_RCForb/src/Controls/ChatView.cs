@@ -361,6 +361,8 @@ namespace RCForb.Controls
 		{
 			if (_db != null) {
 				htmlPanel.Text = "";
+				_chats.Clear ();
+				chatBody.Clear ();
 				string name = "";
 				string date = "";
 				string message = "";
