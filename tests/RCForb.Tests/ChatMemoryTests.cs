@@ -26,20 +26,18 @@ namespace RCForb.Tests
                 Assert.Contains("[Hill Top | " + DateTime.Now.ToString("yyyy-MM-dd"), panel.Text);
                 Assert.Contains("QSY to 7.074 &amp; back", panel.Text);
 
-                // A search replaces the view with its results alone.
+                // A search replaces the view with its results alone. The view lets go of its
+                // repaint timer just after it has shown a page, so each search waits a moment.
                 new Database(Path.Combine("Settings", "rcforb.db")).Insert("chats", new[] { "name", "date", "message" }, new[] { "W2XYZ", DateTime.Now.ToString(Database.DateTimeFormat), "QRV%20on%2040m" });
-                Ui.Find<TextBox>(main, "_searchText").Text = "W2*";
-                Ui.Click(Ui.Find<Button>(main, "_searchButton"));
-                Ui.WaitFor(() => panel.Text.Contains("QRV on 40m"));
-                Assert.Contains("QRV on 40m", panel.Text);
-                Assert.DoesNotContain("QSY", panel.Text);
-                // The view's repaint timer is let go after it has shown the page.
-                System.Threading.Thread.Sleep(200);
-                Ui.Find<TextBox>(main, "_searchText").Text = "Hill*";
-                Ui.Click(Ui.Find<Button>(main, "_searchButton"));
-                Ui.WaitFor(() => panel.Text.Contains("QSY to 7.074 &amp; back"));
-                Assert.Contains("QSY to 7.074 &amp; back", panel.Text);
-                Assert.DoesNotContain("QRV", panel.Text);
+                foreach (string[] search in new[] { new[] { "W2*", "QRV on 40m", "QSY" }, new[] { "Hill*", "QSY to 7.074 &amp; back", "QRV" } })
+                {
+                    System.Threading.Thread.Sleep(200);
+                    Ui.Find<TextBox>(main, "_searchText").Text = search[0];
+                    Ui.Click(Ui.Find<Button>(main, "_searchButton"));
+                    Ui.WaitFor(() => panel.Text.Contains(search[1]));
+                    Assert.Contains(search[1], panel.Text);
+                    Assert.DoesNotContain(search[2], panel.Text);
+                }
             }
         }
 
