@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using RCF;
 using RCForb.Controls;
@@ -134,9 +135,10 @@ namespace RCForb
             foreach (string port in ports)
             {
                 int number = Numeric.ToInt(port);
-                bool done = forward
+                // Off the UI thread, which a router's answer may need to resume on.
+                bool done = Task.Run(() => forward
                     ? uPnPForwarding.ForwardPortOnAllRouters("RCForb", uPnPForwarding.PortType.BOTH, number, number)
-                    : uPnPForwarding.RemovePortOnAllRouters("RCForb", uPnPForwarding.PortType.BOTH, number, number);
+                    : uPnPForwarding.RemovePortOnAllRouters("RCForb", uPnPForwarding.PortType.BOTH, number, number)).Result;
                 report.AppendLine("Port " + number + ": " + (done ? (forward ? "forwarded" : "removed") : (forward ? "not forwarded" : "no forward removed")));
             }
             MessageBox.Show(_main, report.ToString(), "Router", MessageBoxButtons.OK, MessageBoxIcon.Information);

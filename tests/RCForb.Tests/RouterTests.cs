@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Runtime.ExceptionServices;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Mono.Nat;
@@ -22,18 +24,23 @@ namespace RCForb.Tests
         public DateTime LastSeen { get { return DateTime.Now; } }
         public NatProtocol NatProtocol { get { return NatProtocol.Upnp; } }
 
-        private Task<T> Answer<T>(T value)
+        /// <summary>
+        /// Answers as a NAT-PMP device does: after an await that resumes on the caller's
+        /// synchronization context.
+        /// </summary>
+        private async Task<T> Answer<T>(Func<T> value)
         {
+            await Task.Yield();
             if (Fails)
                 throw new InvalidOperationException("the router refused");
-            return Task.FromResult(value);
+            return value();
         }
 
-        public Task<Mapping> CreatePortMapAsync(Mapping mapping) { Answer(0); Mappings.Add(mapping); return Answer(mapping); }
-        public Task<Mapping> DeletePortMapAsync(Mapping mapping) { Answer(0); Mappings.Remove(mapping); return Answer(mapping); }
-        public Task<Mapping[]> GetAllMappingsAsync() { return Answer(Mappings.ToArray()); }
-        public Task<IPAddress> GetExternalIPAsync() { return Answer(IPAddress.Loopback); }
-        public Task<Mapping> GetSpecificMappingAsync(Protocol protocol, int port) { return Answer(Mappings.FirstOrDefault(m => m.Protocol == protocol && m.PublicPort == port)); }
+        public Task<Mapping> CreatePortMapAsync(Mapping mapping) { return Answer(() => { Mappings.Add(mapping); return mapping; }); }
+        public Task<Mapping> DeletePortMapAsync(Mapping mapping) { return Answer(() => { Mappings.Remove(mapping); return mapping; }); }
+        public Task<Mapping[]> GetAllMappingsAsync() { return Answer(() => Mappings.ToArray()); }
+        public Task<IPAddress> GetExternalIPAsync() { return Answer(() => IPAddress.Loopback); }
+        public Task<Mapping> GetSpecificMappingAsync(Protocol protocol, int port) { return Answer(() => Mappings.FirstOrDefault(m => m.Protocol == protocol && m.PublicPort == port)); }
     }
 
     public class RouterTests : TestFolder, IDisposable
@@ -49,8 +56,24 @@ namespace RCForb.Tests
             Dispose();
         }
 
+        /// <summary>
+        /// The router answers on the UI thread's context, so a forward that waits for it there
+        /// never ends: the steps run on a UI thread of their own, and a hang fails the test.
+        /// </summary>
         [Fact]
         public void TheServersPortsAreForwardedOnTheRouterAndRemoved()
+        {
+            Exception failure = null;
+            Thread steps = new Thread(() => { try { ForwardAndRemove(); } catch (Exception e) { failure = e; } });
+            steps.IsBackground = true;
+            steps.SetApartmentState(ApartmentState.STA);
+            steps.Start();
+            Assert.True(steps.Join(TimeSpan.FromSeconds(30)), "Forward Ports or Remove Port Forwards hung");
+            if (failure != null)
+                ExceptionDispatchInfo.Capture(failure).Throw();
+        }
+
+        private void ForwardAndRemove()
         {
             Directory.CreateDirectory("Settings");
             new Profile { RadioServerPort = "4525", AudioType = "Disabled", UseVOIP = "True", VOIPPort = "4524" }.SaveXML(Path.Combine("Settings", "server.xml"));
@@ -68,13 +91,13 @@ namespace RCForb.Tests
                 Assert.Equal("Port 4525: forwarded" + Environment.NewLine + "Port 4524: forwarded" + Environment.NewLine, forwarded);
                 Assert.Equal(new[] { "4524 Tcp RCForb", "4524 Udp RCForb", "4525 Tcp RCForb", "4525 Udp RCForb" },
                     router.Mappings.Select(m => m.PublicPort + " " + m.Protocol + " " + m.Description).OrderBy(m => m));
-                Assert.True(uPnPForwarding.IsPortForwardedOnAnyRouter("RCForb", uPnPForwarding.PortType.BOTH, 4525, 4525));
+                Assert.True(Task.Run(() => uPnPForwarding.IsPortForwardedOnAnyRouter("RCForb", uPnPForwarding.PortType.BOTH, 4525, 4525)).Result);
 
                 Ui.Answer(DialogResult.OK, text => removed = text);
                 Ui.Menu(app.Run(), "Router", "Remove Port Forwards").PerformClick();
                 Assert.Equal("Port 4525: removed" + Environment.NewLine + "Port 4524: removed" + Environment.NewLine, removed);
                 Assert.Empty(router.Mappings);
-                Assert.False(uPnPForwarding.IsPortForwardedOnAnyRouter("RCForb", uPnPForwarding.PortType.BOTH, 4525, 4525));
+                Assert.False(Task.Run(() => uPnPForwarding.IsPortForwardedOnAnyRouter("RCForb", uPnPForwarding.PortType.BOTH, 4525, 4525)).Result);
             }
         }
 
