@@ -78,8 +78,23 @@ namespace RCForb.Tests
             db.Close();
         }
     
+        /// <summary>
+        /// `<` on page 1 leaves the start where it is, so a refresh after it still shows page 1,
+        /// and `>` then page 2.
+        /// </summary>
+        private static void PrevOnPageOneThenRefresh(Control manager, Action refresh)
+        {
+            Control current = Ui.Find<Control>(manager, "_pagingCurrent");
+            Ui.Click(Ui.Find<Button>(manager, "_firstPage"));
+            Ui.Click(Ui.Find<Button>(manager, "_prevPage"));
+            refresh();
+            Assert.Equal("1", current.Text);
+            Ui.Click(Ui.Find<Button>(manager, "_nextPage"));
+            Assert.Equal("2", current.Text);
+        }
+
         [Fact]
-        public void TheUserListIsPagedByTheChosenLimit()
+        public void TheUserListAndATableArePagedByTheChosenLimit()
         {
             OpenManager("Users", typeof(UserManagerDialog), (manager, db) =>
             {
@@ -97,10 +112,31 @@ namespace RCForb.Tests
                 Assert.Equal(5, grid.Rows.Count);
                 Ui.Click(Ui.Find<Button>(manager, "_prevPage"));
                 Assert.Equal(10, grid.Rows.Count);
-                Ui.Click(Ui.Find<Button>(manager, "_firstPage"));
-                Ui.Click(Ui.Find<Button>(manager, "_prevPage"));
-                Assert.Equal("1", Ui.Find<Control>(manager, "_pagingCurrent").Text);
+                PrevOnPageOneThenRefresh(manager, () => Run(grid, "banUserUntilStripMenuItem"));
             }).Close();
+
+            using (MainApp app = new MainApp())
+            {
+                Database db = new Database(Path.Combine("Settings", "rcforb.db"));
+                for (int i = 0; i < 23; i++)
+                    db.Insert("memories", new[] { "name" }, new[] { "M" + i.ToString("00") });
+                Ui.WhenShown<TableManagerDialog>(dialog =>
+                {
+                    Ui.Find<ComboBox>(dialog, "_searchLimit").SelectedItem = "10";
+                    Ui.Click(Ui.Find<Button>(dialog, "_search"));
+                    Assert.Equal("23 results in 3 pages.", Ui.Find<Label>(dialog, "_pagingStats").Text);
+                    PrevOnPageOneThenRefresh(dialog, () =>
+                    {
+                        Ui.Find<DataGridView>(dialog, "_grid").Rows[0].Selected = true;
+                        Ui.WhenShown<TableRecordEditor>(editor => Ui.Click(Ui.Find<Button>(editor, "btnSave")));
+                        Ui.Click(Ui.Find<Button>(dialog, "_edit"));
+                    });
+                    dialog.Close();
+                });
+                Ui.Menu(app.Run(), "Database", "Tables", "memories").PerformClick();
+                Ui.Check();
+                db.Close();
+            }
         }
 
         [Fact]

@@ -229,11 +229,12 @@ namespace RCForb.Controls
 		private void _prevPage_Click(object sender, EventArgs e)
 		{
 			// From page 3 at 100 per page this yields offset 100, the start of page 2. On page 1
-			// it goes negative and no query runs.
-			_startRecord = (_currPage - 2) * _pageSize;
-			if (_startRecord < 0) { /* do nothing */ }
+			// it goes negative: the start stays as it is and no query runs.
+			int startRecord = (_currPage - 2) * _pageSize;
+			if (startRecord < 0) { /* do nothing */ }
 			else
 			{
+				_startRecord = startRecord;
 				RefreshGrid();
 			}
 		}

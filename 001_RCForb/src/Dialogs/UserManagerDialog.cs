@@ -370,11 +370,12 @@ namespace RCForb.Dialogs
 
         private void _prevPage_Click(object sender, EventArgs e)
         {
-            // From page 3 at size 100 this gives offset 100. On page 1 the result is negative and
-            // no refresh happens.
-            this._startRecord = (_currPage - 2) * (this._pageSize);
-            if (this._startRecord >= 0)
+            // From page 3 at size 100 this gives offset 100. On page 1 the result is negative:
+            // the start stays as it is and no refresh happens.
+            int startRecord = (_currPage - 2) * (this._pageSize);
+            if (startRecord >= 0)
             {
+                this._startRecord = startRecord;
                 this.RefreshGrid();
             }
         }
