@@ -11,9 +11,9 @@ namespace RCForb.Tests
     public class ManagerTests : TestFolder
     {
         /// <summary>
-        /// Opens a manager from the Users menu of a started program, runs work on it and closes it.
+        /// Opens a manager from a menu of a started program, runs work on it and closes it.
         /// </summary>
-        private Database OpenManager(string menu, Type managerType, Action<Form, Database> work, params string[][] waitingUsers)
+        private Database OpenManager(string[] menuPath, Type managerType, Action<Form, Database> work, params string[][] waitingUsers)
         {
             using (MainApp app = new MainApp())
             {
@@ -21,7 +21,7 @@ namespace RCForb.Tests
                 foreach (string[] user in waitingUsers)
                     db.Insert("users", new[] { "name", user[0] }, new[] { user[1], "1" });
                 Ui.WhenShown(f => f.GetType() == managerType, manager => { work(manager, db); manager.Close(); });
-                Ui.Menu(app.Run(), "Users", menu).PerformClick();
+                Ui.Menu(app.Run(), menuPath).PerformClick();
                 Ui.Check();
                 return db;
             }
@@ -44,7 +44,7 @@ namespace RCForb.Tests
         public void AnEntryIsAddedBannedSwappedExportedAndImported(string menu, Type managerType, string key, string value, string table)
         {
             string file = Path.Combine(Folder, "backup.xml");
-            Database db = OpenManager(menu, managerType, (manager, d) =>
+            Database db = OpenManager(new[] { "Users", menu }, managerType, (manager, d) =>
             {
                 Ui.WhenShown<RowEditorDialog>(editor =>
                 {
@@ -96,7 +96,7 @@ namespace RCForb.Tests
         [Fact]
         public void TheUserListAndATableArePagedByTheChosenLimit()
         {
-            OpenManager("Users", typeof(UserManagerDialog), (manager, db) =>
+            OpenManager(new[] { "Users", "Users" }, typeof(UserManagerDialog), (manager, db) =>
             {
                 for (int i = 0; i < 25; i++)
                     db.Insert("users", new[] { "name" }, new[] { "U" + i.ToString("00") });
@@ -115,35 +115,27 @@ namespace RCForb.Tests
                 PrevOnPageOneThenRefresh(manager, () => Run(grid, "banUserUntilStripMenuItem"));
             }).Close();
 
-            using (MainApp app = new MainApp())
+            OpenManager(new[] { "Database", "Tables", "memories" }, typeof(TableManagerDialog), (dialog, db) =>
             {
-                Database db = new Database(Path.Combine("Settings", "rcforb.db"));
                 for (int i = 0; i < 23; i++)
                     db.Insert("memories", new[] { "name" }, new[] { "M" + i.ToString("00") });
-                Ui.WhenShown<TableManagerDialog>(dialog =>
+                Ui.Find<ComboBox>(dialog, "_searchLimit").SelectedItem = "10";
+                Ui.Click(Ui.Find<Button>(dialog, "_search"));
+                Assert.Equal("23 results in 3 pages.", Ui.Find<Label>(dialog, "_pagingStats").Text);
+                PrevOnPageOneThenRefresh(dialog, () =>
                 {
-                    Ui.Find<ComboBox>(dialog, "_searchLimit").SelectedItem = "10";
-                    Ui.Click(Ui.Find<Button>(dialog, "_search"));
-                    Assert.Equal("23 results in 3 pages.", Ui.Find<Label>(dialog, "_pagingStats").Text);
-                    PrevOnPageOneThenRefresh(dialog, () =>
-                    {
-                        Ui.Find<DataGridView>(dialog, "_grid").Rows[0].Selected = true;
-                        Ui.WhenShown<TableRecordEditor>(editor => Ui.Click(Ui.Find<Button>(editor, "btnSave")));
-                        Ui.Click(Ui.Find<Button>(dialog, "_edit"));
-                    });
-                    dialog.Close();
+                    Ui.Find<DataGridView>(dialog, "_grid").Rows[0].Selected = true;
+                    Ui.WhenShown<TableRecordEditor>(editor => Ui.Click(Ui.Find<Button>(editor, "btnSave")));
+                    Ui.Click(Ui.Find<Button>(dialog, "_edit"));
                 });
-                Ui.Menu(app.Run(), "Database", "Tables", "memories").PerformClick();
-                Ui.Check();
-                db.Close();
-            }
+            }).Close();
         }
 
         [Fact]
         public void TheExportLeavesOutUsersWithNothingSetAndTheImportWantsItsMarker()
         {
             string file = Path.Combine(Folder, "users.xml");
-            OpenManager("Users", typeof(UserManagerDialog), (manager, db) =>
+            OpenManager(new[] { "Users", "Users" }, typeof(UserManagerDialog), (manager, db) =>
             {
                 db.Insert("users", new[] { "name", "banned_until" }, new[] { "PLAIN", "1/1/2030" });
                 db.Insert("users", new[] { "name", "cantx" }, new[] { "TXER", "1" });
@@ -164,7 +156,7 @@ namespace RCForb.Tests
         [InlineData("TX Permissions", typeof(TXManagerDialog), "tx_waiting", "cantx")]
         public void AWaitingUserIsApprovedDeniedWithAReasonAndRemoved(string menu, Type managerType, string waiting, string member)
         {
-            Database db = OpenManager(menu, managerType, (manager, d) =>
+            Database db = OpenManager(new[] { "Users", menu }, managerType, (manager, d) =>
             {
                 ListBox waitingList = Ui.Find<ListBox>(manager, "listBoxWaiting");
                 ListBox approved = Ui.Find<ListBox>(manager, "listBoxApproved");
@@ -198,7 +190,7 @@ namespace RCForb.Tests
         public void AWaitingUserIsGivenAnAmpOnceTheSecurityQuestionIsAnswered()
         {
             Ui.Answer(DialogResult.Yes);
-            Database db = OpenManager("Other Devices", typeof(OtherDeviceManagerDialog), (manager, d) =>
+            Database db = OpenManager(new[] { "Users", "Other Devices" }, typeof(OtherDeviceManagerDialog), (manager, d) =>
             {
                 Ui.Find<ListBox>(manager, "listBoxWaiting").SelectedIndex = 0;
                 Ui.WhenShown<OtherDeviceUserEditor>(editor =>
