@@ -161,13 +161,16 @@ namespace RCForb.Tests
                 ListBox waitingList = Ui.Find<ListBox>(manager, "listBoxWaiting");
                 ListBox approved = Ui.Find<ListBox>(manager, "listBoxApproved");
                 ListBox denied = Ui.Find<ListBox>(manager, "listBoxDenied");
-                Assert.Equal(new[] { "W2XYZ" }, waitingList.Items.Cast<string>());
-                waitingList.SelectedIndex = 0;
+                Assert.Equal(new[] { "K1ABC", "W2XYZ" }, waitingList.Items.Cast<string>().OrderBy(n => n));
+                waitingList.SelectedItem = "W2XYZ";
                 Ui.Click(Ui.Find<Button>(manager, "buttonApprove"));
                 Assert.Equal(new[] { "W2XYZ" }, approved.Items.Cast<string>());
                 Assert.Equal(new[] { "1", "0" }, d.Select(member + "," + waiting, "users", "name='W2XYZ'", null)[0]);
 
+                // A click in another list moves the one selection there.
+                waitingList.SelectedIndex = 0;
                 approved.SelectedIndex = 0;
+                Assert.Equal(new[] { -1, 0 }, new[] { waitingList.SelectedIndex, approved.SelectedIndex });
                 Ui.WhenShown<DenyDialog>(dialog =>
                 {
                     Assert.Equal("W2XYZ", dialog.Username);
@@ -181,7 +184,7 @@ namespace RCForb.Tests
                 denied.SelectedIndex = 0;
                 Ui.Click(Ui.Find<Button>(manager, "buttonRemove"));
                 Assert.Empty(denied.Items);
-            }, new[] { waiting, "W2XYZ" });
+            }, new[] { waiting, "W2XYZ" }, new[] { waiting, "K1ABC" });
             Assert.Equal(new[] { "0", "0" }, db.Select(member + "," + waiting, "users", "name='W2XYZ'", null)[0]);
             db.Close();
         }
@@ -192,7 +195,7 @@ namespace RCForb.Tests
             Ui.Answer(DialogResult.Yes);
             Database db = OpenManager(new[] { "Users", "Other Devices" }, typeof(OtherDeviceManagerDialog), (manager, d) =>
             {
-                Ui.Find<ListBox>(manager, "listBoxWaiting").SelectedIndex = 0;
+                Ui.Find<ListBox>(manager, "listBoxWaiting").SelectedItem = "N4ZZ";
                 Ui.WhenShown<OtherDeviceUserEditor>(editor =>
                 {
                     Assert.Equal("N4ZZ", editor.Username);
@@ -200,8 +203,12 @@ namespace RCForb.Tests
                     Ui.Click(Ui.Find<Button>(editor, "_accept"));
                 });
                 Ui.Click(Ui.Find<Button>(manager, "buttonApprove"));
-                Assert.Equal(new[] { "N4ZZ" }, Ui.Find<ListBox>(manager, "listBoxApproved").Items.Cast<string>());
-            }, new[] { "other_waiting", "N4ZZ" });
+                ListBox approved = Ui.Find<ListBox>(manager, "listBoxApproved");
+                Assert.Equal(new[] { "N4ZZ" }, approved.Items.Cast<string>());
+                Ui.Find<ListBox>(manager, "listBoxWaiting").SelectedIndex = 0;
+                approved.SelectedIndex = 0;
+                Assert.Equal(0, approved.SelectedIndex);
+            }, new[] { "other_waiting", "N4ZZ" }, new[] { "other_waiting", "K1ABC" });
             Assert.Equal(new[] { "1", "0", "0" }, db.Select("has_amp,has_rotator,other_waiting", "users", "name='N4ZZ'", null)[0]);
             Assert.Equal("1", db.GetSetting("extra_other_security"));
             db.Close();

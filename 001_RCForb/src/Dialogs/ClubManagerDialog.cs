@@ -280,6 +280,7 @@ namespace RCForb.Dialogs {
         }
 
         private void listBoxApproved_SelectedIndexChanged(object sender, EventArgs e) {
+            if (listBoxApproved.SelectedIndex < 0) return;
             // Clearing the other lists leaves at most one selection across all three. The button
             // handlers depend on this, because they test the lists in a fixed order and act on the
             // first one with a selection.
@@ -288,13 +289,15 @@ namespace RCForb.Dialogs {
         }
 
         private void listBoxWaiting_SelectedIndexChanged(object sender, EventArgs e) {
-            // Setting SelectedItem to null on a list that has no selection raises no event, so
-            // these handlers do not trigger each other in a loop.
+            // A list that has just been cleared returns at once, so the new selection in the
+            // other list stays.
+            if (listBoxWaiting.SelectedIndex < 0) return;
             listBoxApproved.SelectedItem = null;
             listBoxDenied.SelectedItem = null;
         }
 
         private void listBoxDenied_SelectedIndexChanged(object sender, EventArgs e) {
+            if (listBoxDenied.SelectedIndex < 0) return;
             listBoxApproved.SelectedItem = null;
             listBoxWaiting.SelectedItem = null;
         }

@@ -395,18 +395,21 @@ namespace RCForb.Dialogs
         /// </summary>
         private void listBoxApproved_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (listBoxApproved.SelectedIndex < 0) return;
             listBoxWaiting.SelectedItem = null;
             listBoxDenied.SelectedItem = null;
         }
 
         private void listBoxWaiting_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (listBoxWaiting.SelectedIndex < 0) return;
             listBoxApproved.SelectedItem = null;
             listBoxDenied.SelectedItem = null;
         }
 
         private void listBoxDenied_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (listBoxDenied.SelectedIndex < 0) return;
             listBoxApproved.SelectedItem = null;
             listBoxWaiting.SelectedItem = null;
         }

@@ -272,23 +272,26 @@ namespace RCForb.Dialogs
 
         /// <summary>
         /// Keeps at most one list selected, so each button's if/else chain acts on the single
-        /// selection. Clearing another list raises that list's handler. The chain stops because
-        /// lists that are already cleared raise no further events.
+        /// selection. Clearing another list raises that list's handler, which returns at once
+        /// because that list has no selection left, so the new selection stays.
         /// </summary>
         private void listBoxApproved_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (listBoxApproved.SelectedIndex < 0) return;
             listBoxWaiting.SelectedItem = null;
             listBoxDenied.SelectedItem = null;
         }
 
         private void listBoxWaiting_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (listBoxWaiting.SelectedIndex < 0) return;
             listBoxApproved.SelectedItem = null;
             listBoxDenied.SelectedItem = null;
         }
 
         private void listBoxDenied_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (listBoxDenied.SelectedIndex < 0) return;
             listBoxApproved.SelectedItem = null;
             listBoxWaiting.SelectedItem = null;
         }
