@@ -50,6 +50,7 @@ namespace RCForb.Tests
                 {
                     Ui.Find<TextBox>(editor, key).Text = value;
                     Ui.Find<TextBox>(editor, "blocked_freqs").Text = "50000000";
+                    Ui.Find<TextBox>(editor, "blocked_features").Text = "TX & <Tune>";
                     Ui.Click(Ui.Find<Button>(editor, "_accept"));
                 });
                 Ui.Click(Ui.Find<Button>(manager, "_add"));
@@ -73,8 +74,16 @@ namespace RCForb.Tests
                 Ui.AnswerFileDialog(file);
                 Ui.Click(Ui.Find<Button>(manager, "_import"));
                 Assert.Equal("1", Cell(grid, "admin"));
+
+                // A row that the database refuses is reported.
+                d.QueryWithResults("CREATE TRIGGER refuse BEFORE UPDATE ON " + table + " BEGIN SELECT RAISE(ABORT, 'refused'); END");
+                string errors = null;
+                Ui.AnswerFileDialog(file);
+                Ui.Answer(DialogResult.OK, text => errors = text);
+                Ui.Click(Ui.Find<Button>(manager, "_import"));
+                Assert.StartsWith("There was some errors while importing data:", errors);
             });
-            Assert.Equal("50000000", db.Select("blocked_freqs", table, key + "='" + value + "'", null)[0][0]);
+            Assert.Equal(new[] { "50000000", "TX & <Tune>" }, db.Select("blocked_freqs,blocked_features", table, key + "='" + value + "'", null)[0]);
             db.Close();
         }
     

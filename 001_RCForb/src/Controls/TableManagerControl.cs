@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Security;
 using System.Text;
 using System.Windows.Forms;
 
@@ -304,7 +305,7 @@ namespace RCForb.Controls
 				foreach (DataGridViewCell cell in row.Cells)
 				{
 					sb.Append("    <" + _grid.Columns[cell.ColumnIndex].Name + ">");
-					sb.Append(cell.Value.ToString());
+					sb.Append(SecurityElement.Escape(cell.Value.ToString()));
 					sb.AppendLine("</" + _grid.Columns[cell.ColumnIndex].Name + ">");
 				}
 				sb.AppendLine("  </log>");

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Security;
 using System.Windows.Forms;
 
 namespace RCForb.Dialogs
@@ -212,6 +213,8 @@ namespace RCForb.Dialogs
                                 }
                                 pd.Increment(1);
                             }
+                            // Collected errors are shown once after all rows have been processed.
+                            if (errList.Length > 0) MessageBox.Show("There was some errors while importing data:" + Environment.NewLine + errList, "Import Errors", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             RefreshGrid();
                         }
                         else
@@ -265,31 +268,32 @@ namespace RCForb.Dialogs
                 foreach (string k in s.Value)
                 {
                     // Cases follow the SELECT column order above, with id at 0 skipped, so
-                    // changing the query means renumbering them.
+                    // changing the query means renumbering them. Values are escaped, so they can
+                    // be joined into the markup as text.
                     switch (j++)
                     {
                         case 0: //id
                             break;
                         case 1: // ip
-                            ip = k;
+                            ip = SecurityElement.Escape(k);
                             break;
                         case 2: // admin
-                            admin = k;
+                            admin = SecurityElement.Escape(k);
                             break;
                         case 3: //can_tx
-                            cantx = k;
+                            cantx = SecurityElement.Escape(k);
                             break;
                         case 4: //banned
-                            banned = k;
+                            banned = SecurityElement.Escape(k);
                             break;
                         case 5: //banned_until
-                            bannedUntil = k;
+                            bannedUntil = SecurityElement.Escape(k);
                             break;
                         case 6: //blocked_freqs
-                            blockedFreqs = k;
+                            blockedFreqs = SecurityElement.Escape(k);
                             break;
                         case 7: //blocked_features
-                            blockedFeatures = k;
+                            blockedFeatures = SecurityElement.Escape(k);
                             break;
                         default:
                             break;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Security;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -308,17 +309,18 @@ namespace RCForb.Dialogs
                 int i = 0;
                 foreach (String col in row.Value)
                 {
+                    // Values are escaped, so they can be joined into the markup as text.
                     switch (i)
                     {
                         case 0: break;
-                        case 1: u_name = col; break;
-                        case 2: u_admin = col; break;
-                        case 3: u_cantx = col; break;
-                        case 4: u_banned = col; break;
-                        case 5: u_banned_until = col;break;
-                        case 6: u_blocked_freqs = col; break;
-                        case 7: u_blocked_features = col; break;
-                        case 8: u_clubMember = col; break;
+                        case 1: u_name = SecurityElement.Escape(col); break;
+                        case 2: u_admin = SecurityElement.Escape(col); break;
+                        case 3: u_cantx = SecurityElement.Escape(col); break;
+                        case 4: u_banned = SecurityElement.Escape(col); break;
+                        case 5: u_banned_until = SecurityElement.Escape(col);break;
+                        case 6: u_blocked_freqs = SecurityElement.Escape(col); break;
+                        case 7: u_blocked_features = SecurityElement.Escape(col); break;
+                        case 8: u_clubMember = SecurityElement.Escape(col); break;
                     }
                     i++;
                 }
