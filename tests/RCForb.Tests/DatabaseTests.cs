@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using RCF;
@@ -40,6 +41,31 @@ namespace RCForb.Tests
             Assert.Equal(1, listed);
             Assert.Equal("Calling 20m", name);
             Assert.Equal(0, left);
+        }
+
+        [Fact]
+        public void ARecordIsAddedToATableWhoseKeyIsWrittenInCapitals()
+        {
+            new MainApp().Dispose();
+            Database db = new Database(Path.Combine("Settings", "rcforb.db"));
+            db.QueryWithResults("CREATE TABLE contacts (ID INTEGER PRIMARY KEY, name TEXT)");
+            using (MainApp app = new MainApp())
+            {
+                Ui.WhenShown<TableManagerDialog>(dialog =>
+                {
+                    Ui.WhenShown<TableRecordEditor>(editor =>
+                    {
+                        editor.Controls.Find("name", true)[0].Controls[1].Text = "K1ABC";
+                        Ui.Click(Ui.Find<Button>(editor, "btnSave"));
+                    });
+                    Ui.Click(Ui.Find<Button>(dialog, "_add"));
+                    dialog.Close();
+                });
+                Ui.Menu(app.Run(), "Database", "Tables", "contacts").PerformClick();
+            }
+            Ui.Check();
+            Assert.Equal("K1ABC", db.Select("name", "contacts", null, null)[0][0]);
+            db.Close();
         }
 
         private Database NewTable()

@@ -93,7 +93,8 @@ namespace RCForb.Dialogs
 
         private string[] GetFormValues()
         {
-            // Sized for every panel but one, because the panel named id is skipped below.
+            // Sized for every panel but one, because the panel named id, in any letter case as in
+            // GenerateField, is skipped below.
             var columns = new string[_items.Controls.Count - 1];
             int i = 0;
 
@@ -101,7 +102,7 @@ namespace RCForb.Dialogs
             {
                 var f = (Control)item;
 
-                if (f.Name != "id")
+                if (f.Name.ToLower() != "id")
                 {
                     columns[i] = ((TextBox)f.Controls[1]).Text;
                     i += 1;
