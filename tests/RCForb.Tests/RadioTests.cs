@@ -78,6 +78,18 @@ namespace RCForb.Tests
         }
 
         [Fact]
+        public void ASwitchDriverNoLongerListedLeavesNoneSelected()
+        {
+            Directory.CreateDirectory("Settings");
+            File.WriteAllText(Path.Combine("Settings", "switch.xml"), "<Switch><SwitchEnabled>True</SwitchEnabled><Type>98765</Type></Switch>");
+            using (RadioConnectionWizard wizard = new RadioConnectionWizard())
+            {
+                Assert.Null(Combo(wizard, "_switchDriver").SelectedItem);
+                Assert.False(Ui.Find<CheckBox>(wizard, "_switchAutoTrack").Enabled);
+            }
+        }
+
+        [Fact]
         public void ConvertFreqChangesUnitsAndLeavesOtherTextAlone()
         {
             Assert.Equal("442775000", Radio.ConvertFreq(Radio.FreqFormat.Megahertz, Radio.FreqFormat.Hertz, "442.775"));
