@@ -20,18 +20,19 @@ namespace RCForb.Tests
             {
                 Form main = app.Run();
                 Control panel = main.Controls.Find("htmlPanel", true)[0];
+                // The view has its handle, as in the shown window, so its timers hand their work
+                // to this thread.
+                Assert.NotEqual(IntPtr.Zero, panel.Handle);
                 Ui.Find<TextBox>(main, "_chat").Text = "QSY to 7.074 & back\r\n";
                 Ui.Click(Ui.Find<Button>(main, "_sendChat"));
                 Ui.WaitFor(() => panel.Text.Contains("QSY to 7.074 &amp; back"));
                 Assert.Contains("[Hill Top | " + DateTime.Now.ToString("yyyy-MM-dd"), panel.Text);
                 Assert.Contains("QSY to 7.074 &amp; back", panel.Text);
 
-                // A search replaces the view with its results alone. The view lets go of its
-                // repaint timer just after it has shown a page, so each search waits a moment.
+                // A search replaces the view with its results alone.
                 new Database(Path.Combine("Settings", "rcforb.db")).Insert("chats", new[] { "name", "date", "message" }, new[] { "W2XYZ", DateTime.Now.ToString(Database.DateTimeFormat), "QRV%20on%2040m" });
                 foreach (string[] search in new[] { new[] { "W2*", "QRV on 40m", "QSY" }, new[] { "Hill*", "QSY to 7.074 &amp; back", "QRV" } })
                 {
-                    System.Threading.Thread.Sleep(200);
                     Ui.Find<TextBox>(main, "_searchText").Text = search[0];
                     Ui.Click(Ui.Find<Button>(main, "_searchButton"));
                     Ui.WaitFor(() => panel.Text.Contains(search[1]));

@@ -122,15 +122,20 @@ namespace RCForb.Controls
 		}
 
 		/// <summary>
-		/// Runs on a thread-pool thread; UpdateChatText marshals to the UI thread itself. The timer
-		/// is disposed and nulled so the next append creates a fresh one.
+		/// Raised on a thread-pool thread and run on the UI thread, as AppendChat is, so an append
+		/// never meets a timer that is being disposed. The timer is disposed and nulled so the
+		/// next append creates a fresh one.
 		/// </summary>
 		void _delayedChatTimer_Elapsed (object sender, ElapsedEventArgs e)
 		{
-			UpdateChatText ();
-			if (_delayedChatTimer != null) {
-				_delayedChatTimer.Dispose ();
-				_delayedChatTimer = null;
+			if (htmlPanel.InvokeRequired) {
+				htmlPanel.BeginInvoke(new ObjectElapsedParameterDelegate(_delayedChatTimer_Elapsed), new object[] { sender, e });
+			} else {
+				UpdateChatText ();
+				if (_delayedChatTimer != null) {
+					_delayedChatTimer.Dispose ();
+					_delayedChatTimer = null;
+				}
 			}
 		}
 
