@@ -110,6 +110,20 @@ namespace RCForb.Tests
         }
 
         [Fact]
+        public void ADomainThatDoesNotResolveIsOfferedForClearingBeforeSaving()
+        {
+            using (PublishingControl publishing = new PublishingControl())
+            {
+                Directory.CreateDirectory("Settings");
+                publishing.ReadConfig(new Profile { Name = "Hill Top", Domain = "hill..top.example" });
+                string message = null;
+                Ui.Answer(DialogResult.No, text => message = text);
+                Assert.False(publishing.SaveConfig());
+                Assert.StartsWith("Invalid domain specified", message);
+            }
+        }
+
+        [Fact]
         public void ThePortCheckListsEachPortWithTheServicesAnswer()
         {
             using (WebService service = new WebService())
@@ -142,6 +156,21 @@ namespace RCForb.Tests
                 service.Answers["versions.txt"] = "Clientv08,9.9.9,http://download.example/c.exe\nServerv08,1.2.0,http://download.example/s.exe\n";
                 Assert.True(AutoUpdate.IsUpdateAvailable(main, AutoUpdate.ApplicationType.RCForbServerv08, "1.1.0.0", false));
                 Assert.Equal("http://download.example/s.exe", AutoUpdate.availableUrl);
+
+                // A download that fails, here through a proxy that nothing answers on, starts
+                // nothing and leaves the program running with its window enabled again.
+                SynchronizationContext testContext = SynchronizationContext.Current;
+                IWebProxy serviceProxy = WebRequest.DefaultWebProxy;
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", Ui.FreePort());
+                string failed = null;
+                Ui.Answer(DialogResult.OK, text => failed = text);
+                AutoUpdate.DownloadAndInstallUpdates(main);
+                Ui.WaitFor(() => failed != null);
+                SynchronizationContext.SetSynchronizationContext(testContext);
+                WebRequest.DefaultWebProxy = serviceProxy;
+                Assert.StartsWith("The update could not be downloaded.", failed);
+                Assert.True(main.Enabled);
 
                 string latest = null, preRelease = null;
                 Ui.Answer(DialogResult.OK, text => latest = text);

@@ -89,19 +89,20 @@ namespace RCForb.Controls
 
         private void PopulateCountries()
         {
-            try
+            var cultures = CultureInfo.GetCultures(CultureTypes.SpecificCultures);
+            foreach (var culture in cultures)
             {
-                var cultures = CultureInfo.GetCultures(CultureTypes.SpecificCultures);
-                foreach (var culture in cultures)
+                // A culture that can make no region is skipped, and the rest are still listed.
+                try
                 {
                     var region = new RegionInfo(culture.LCID);
                     // Several specific cultures share one region, so each English region name is
                     // added only once.
                     if (!_country.Items.Contains(region.EnglishName)) _country.Items.Add(region.EnglishName);
                 }
+                catch (Exception)
+                { }
             }
-            catch (Exception)
-            { }
         }
         private delegate void XmlDocDelegate(Profile _doc);
         public void ReadConfig(Profile conf)
@@ -136,20 +137,25 @@ namespace RCForb.Controls
 		{
 			if (_config != null)
 			{
+				// A domain that does not resolve gives no addresses, as does one that resolves to
+				// none.
+				IPAddress[] addresses = new IPAddress[0];
 				try
 				{
-					// An empty domain skips the lookup. Answering No returns false before any
-					// field is copied into _config, so nothing is saved.
-					if (_domain.Text.Length > 0 && Dns.GetHostAddresses(_domain.Text).Length == 0)
-					{
-						if (MessageBox.Show(this, "Invalid domain specified in the Domain (Optional) field." + Environment.NewLine + Environment.NewLine + "Do you want to clear this field?", "Invalid Data", MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
-							_domain.Text = "";
-						else
-							return false;
-					}
+					if (_domain.Text.Length > 0)
+						addresses = Dns.GetHostAddresses(_domain.Text);
 				}
 				catch (Exception)
 				{ }
+				// An empty domain skips the lookup. Answering No returns false before any field is
+				// copied into _config, so nothing is saved.
+				if (_domain.Text.Length > 0 && addresses.Length == 0)
+				{
+					if (MessageBox.Show(this, "Invalid domain specified in the Domain (Optional) field." + Environment.NewLine + Environment.NewLine + "Do you want to clear this field?", "Invalid Data", MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
+						_domain.Text = "";
+					else
+						return false;
+				}
 
 				_config.Publish = _public.Checked.ToString();
 				_config.Name = _name.Text;

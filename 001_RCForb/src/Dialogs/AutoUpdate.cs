@@ -214,6 +214,17 @@ namespace RCForb.Dialogs
         {
             if (AutoUpdate._progressDialog != null)
                 AutoUpdate._progressDialog.SimulateStop();
+            // A failed or cancelled download starts nothing and keeps the program running; the
+            // next attempt opens a new progress dialog.
+            if (e.Error != null || e.Cancelled)
+            {
+                Form mainForm = AutoUpdate._progressDialog.Owner;
+                AutoUpdate._progressDialog.Close();
+                AutoUpdate._progressDialog = null;
+                mainForm.Enabled = true;
+                MessageBox.Show(mainForm, "The update could not be downloaded." + (e.Error != null ? Environment.NewLine + e.Error.Message : ""), "Update Failed", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             try
             {
                 string fileName = e.UserState as string;
