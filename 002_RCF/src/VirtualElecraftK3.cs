@@ -720,6 +720,9 @@ namespace RCF
                             case "K22":
                                 K2Mode = K2Modes.K22;
                                 break;
+                            case "K23":
+                                K2Mode = K2Modes.K23;
+                                break;
                         }
                         WriteToPort(K2Mode.ToString() + ";");
                         break;
