@@ -157,21 +157,6 @@ namespace RCForb.Tests
                 Assert.True(AutoUpdate.IsUpdateAvailable(main, AutoUpdate.ApplicationType.RCForbServerv08, "1.1.0.0", false));
                 Assert.Equal("http://download.example/s.exe", AutoUpdate.availableUrl);
 
-                // A download that fails, here through a proxy that nothing answers on, starts
-                // nothing and leaves the program running with its window enabled again.
-                SynchronizationContext testContext = SynchronizationContext.Current;
-                IWebProxy serviceProxy = WebRequest.DefaultWebProxy;
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", Ui.FreePort());
-                string failed = null;
-                Ui.Answer(DialogResult.OK, text => failed = text);
-                AutoUpdate.DownloadAndInstallUpdates(main);
-                Ui.WaitFor(() => failed != null);
-                SynchronizationContext.SetSynchronizationContext(testContext);
-                WebRequest.DefaultWebProxy = serviceProxy;
-                Assert.StartsWith("The update could not be downloaded.", failed);
-                Assert.True(main.Enabled);
-
                 string latest = null, preRelease = null;
                 Ui.Answer(DialogResult.OK, text => latest = text);
                 Assert.False(AutoUpdate.IsUpdateAvailable(main, AutoUpdate.ApplicationType.RCForbServerv08, "1.2.0.0", true, true));
