@@ -237,10 +237,11 @@ namespace RCForb.Controls
         private void _prevPage_Click(object sender, EventArgs e)
         {
             // From page 3 at 100 per page this yields offset 100, the start of page 2. On page 1
-            // the result is negative and the grid is not reloaded.
-            _startRecord = checked((_currPage - 2) * _pageSize);
-            if (_startRecord >= 0)
+            // the result is negative: the start stays as it is and the grid is not reloaded.
+            Int32 startRecord = checked((_currPage - 2) * _pageSize);
+            if (startRecord >= 0)
             {
+                _startRecord = startRecord;
                 RefreshGrid();
             }
         }
@@ -346,13 +347,14 @@ namespace RCForb.Controls
                                     // position, so both arrays must keep the same order. The Info
                                     // element goes into the description column.
                                     string[] cols = { "name", "description", "frequency", "mode", "filter", "ctcss", "dcs", "rptShift", "rptOff" };
-                                    string[] vals = { mem_nodes[i]["Name"].InnerText, mem_nodes[i]["Info"].InnerText, mem_nodes[i]["Freq"].InnerText,
+                                    try
+                                    {
+                                        // A Mem that lacks one of these elements is reported
+                                        // below and the next one is imported.
+                                        string[] vals = { mem_nodes[i]["Name"].InnerText, mem_nodes[i]["Info"].InnerText, mem_nodes[i]["Freq"].InnerText,
                                                               mem_nodes[i]["Mode"].InnerText, mem_nodes[i]["Filter"].InnerText, mem_nodes[i]["CTCSS"].InnerText,
                                                               mem_nodes[i]["DCS"].InnerText, mem_nodes[i]["RPTShift"].InnerText, mem_nodes[i]["RPTOff"].InnerText
                                                       };
-
-                                    try
-                                    {
                                         // An insert result of -1 or below counts as a failure. The
                                         // reported number is the zero-based position of the Mem
                                         // node.
