@@ -208,6 +208,8 @@ namespace RCForb.Controls
                     {
                         MessageBox.Show("Saved and Synchronized with RemoteHams.com.", "Updated", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
+                    else
+                    { MessageBox.Show("Saved, but not synchronized with RemoteHams.com." + Environment.NewLine + _result, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
                 }
                 else
                 { MessageBox.Show("Unable to save '" + _file + "' file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
@@ -263,6 +265,7 @@ namespace RCForb.Controls
             if (f != null)
             {
                 DialogResult dr = f.ShowDialog();
+                f.Dispose();
                 switch (dr)
                 {
                     // OK, Retry and Ignore are all handled the same way. Any other dialog result
