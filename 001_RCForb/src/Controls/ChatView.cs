@@ -418,7 +418,8 @@ namespace RCForb.Controls
 			_chats.Clear ();
 			chatBody.Clear ();
 			_searchText.Text = "*";
-			_searchLimit.SelectedItem = 0;
+			// Back to the limit the view starts with, index 1, "10".
+			_searchLimit.SelectedIndex = 1;
 			_searchButton_Click(sender, e);
 		}
 		#endregion
