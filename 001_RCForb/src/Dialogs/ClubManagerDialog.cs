@@ -195,6 +195,7 @@ namespace RCForb.Dialogs {
             // dialog closes.
             UserManagerDialog dialog = new UserManagerDialog(db, radio);
             dialog.ShowDialog();
+            dialog.Dispose();
 
             // After finished, reload the lists from the database.
             PopulateListBoxes();
@@ -258,6 +259,7 @@ namespace RCForb.Dialogs {
                         labelDenied.Text = "Denied (" + listBoxDenied.Items.Count.ToString() + ")";
                     }
                 }
+                dialog.Dispose();
             } else if (listBoxApproved.SelectedItem != null) {
                 username = listBoxApproved.SelectedItem.ToString();
                 DenyDialog dialog = new DenyDialog();
@@ -274,6 +276,7 @@ namespace RCForb.Dialogs {
                         labelDenied.Text = "Denied (" + listBoxDenied.Items.Count.ToString() + ")";
                     }
                 }
+                dialog.Dispose();
             } else {
                 MessageBox.Show(this, "You must select a user to deny.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }

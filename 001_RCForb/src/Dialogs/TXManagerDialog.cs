@@ -151,6 +151,7 @@ namespace RCForb.Dialogs
         {
             var u = new UserManagerDialog(db, radio);
             u.ShowDialog();
+            u.Dispose();
             PopulateListBoxes();
         }
 
@@ -241,6 +242,7 @@ namespace RCForb.Dialogs
                         labelDenied.Text = "Denied (" + listBoxDenied.Items.Count + ")";
                     }
                 }
+                d.Dispose();
             }
             else if (listBoxApproved.SelectedItem != null)
             {
@@ -263,6 +265,7 @@ namespace RCForb.Dialogs
                         labelDenied.Text = "Denied (" + listBoxDenied.Items.Count + ")";
                     }
                 }
+                d.Dispose();
             }
             else
             {

@@ -19,8 +19,8 @@ namespace RCForb.Dialogs
         /// </summary>
         public static DialogResult ShowDialog(RCF.Database db, string table)
         {
-            var tmd = new TableManagerDialog(db, table);
-            return tmd.ShowDialog();
+            using (var tmd = new TableManagerDialog(db, table))
+                return tmd.ShowDialog();
         }
     }
 }
