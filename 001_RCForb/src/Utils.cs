@@ -33,12 +33,12 @@ namespace RCForb
             get
             {
                 // Throws NullReferenceException if the Software key is missing, because OpenSubKey
-                // returns null and is dereferenced at once.
-                Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software")
-                       .OpenSubKey("Adobe");
+                // returns null and is dereferenced at once. Each key opened is closed on leaving.
+                using (Microsoft.Win32.RegistryKey software = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software"))
+                using (Microsoft.Win32.RegistryKey key = software.OpenSubKey("Adobe"))
                 if (key != null)
                 {
-                    Microsoft.Win32.RegistryKey aKey = key.OpenSubKey("Acrobat Reader");
+                    using (Microsoft.Win32.RegistryKey aKey = key.OpenSubKey("Acrobat Reader"))
                     if (aKey != null)
                     {
                         // Any subkey under Acrobat Reader, whatever its name, counts as an

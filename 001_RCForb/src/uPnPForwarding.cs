@@ -35,9 +35,9 @@ namespace RCForb
 
         public static IPAddress GetDefaultGateway()
         {
-            // Takes the first interface the system lists, which may be loopback or a disconnected
-            // adapter; the result is null when it has no gateway.
-            var card = NetworkInterface.GetAllNetworkInterfaces().FirstOrDefault();
+            // Takes the first interface that is up and has a gateway; the result is null when
+            // there is none.
+            var card = NetworkInterface.GetAllNetworkInterfaces().FirstOrDefault(n => n.OperationalStatus == OperationalStatus.Up && n.GetIPProperties().GatewayAddresses.Count > 0);
             if (card == null)
                 return null;
 
@@ -61,14 +61,11 @@ namespace RCForb
             try
             {
                 Mono.Nat.NatUtility.StartDiscovery();
+                // Set only once discovery has started, so the flag stays false if starting threw.
+                RouterDiscoveryRunning = true;
             }
             catch (Exception)
             {
-            }
-            finally
-            {
-                // Set in finally, so the flag reads true even if starting discovery threw.
-                RouterDiscoveryRunning = true;
             }
         }
 
@@ -114,17 +111,24 @@ namespace RCForb
         static void AddDevice(Mono.Nat.INatDevice device)
         {
             // The same router can be announced more than once; this keeps one entry per device.
-            if (!devices.Contains(device))
+            // Discovery calls this on its own threads, so the list is locked while it changes.
+            lock (devices)
             {
-                devices.Add(device);
+                if (!devices.Contains(device))
+                {
+                    devices.Add(device);
+                }
             }
         }
 
         static void RemoveDevice(Mono.Nat.INatDevice device)
         {
-            if (devices.Contains(device))
+            lock (devices)
             {
-                devices.Remove(device);
+                if (devices.Contains(device))
+                {
+                    devices.Remove(device);
+                }
             }
         }
 
