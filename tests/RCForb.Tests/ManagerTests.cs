@@ -157,6 +157,15 @@ namespace RCForb.Tests
                 Ui.Click(Ui.Find<Button>(manager, "_import"));
                 Assert.Equal("Not valid RCForb user backup xml file.", message);
                 Assert.Equal(2, db.Count("users", null));
+
+                // A User that lacks an element is reported, and the next one is still imported.
+                File.WriteAllText(file, "<Users><RCForb>true</RCForb><User><Name>SHORT</Name></User><User><Name>FULL</Name><Admin>0</Admin><CanTX>1</CanTX>"
+                    + "<Banned>0</Banned><BannedUntil /><BlockedFreqs /><BlockedFeatures /></User></Users>");
+                Ui.AnswerFileDialog(file);
+                Ui.Answer(DialogResult.OK, text => message = text);
+                Ui.Click(Ui.Find<Button>(manager, "_import"));
+                Assert.StartsWith("There was some errors while importing data:", message);
+                Assert.Equal(new[] { "1" }, db.Select("cantx", "users", "name='FULL'", null)[0]);
             }).Close();
         }
 

@@ -213,31 +213,32 @@ namespace RCForb.Dialogs
                                     // Must stay in step, position by position, with the values
                                     // arrays below. ip, logins and lastlogin are never imported.
                                     String[] columns = new string[] { "name", "admin", "cantx", "banned", "banned_until", "blocked_freqs", "blocked_features", "club_member" };
-                                    String[] values = new string[] { nodes[i]["Name"].InnerText,
-                                                                        nodes[i]["Admin"].InnerText,
-                                                                        nodes[i]["CanTX"].InnerText,
-                                                                        nodes[i]["Banned"].InnerText,
-                                                                        nodes[i]["BannedUntil"].InnerText,
-                                                                        nodes[i]["BlockedFreqs"].InnerText,
-                                                                        nodes[i]["BlockedFeatures"].InnerText, 
-                                                                        "0"    };
-                                    // ClubMember is the only optional element and defaults to "0";
-                                    // every other element listed must be present on each User.
-                                    if (nodes[i]["ClubMember"] != null)
-                                    {
-                                        values = new string[] { nodes[i]["Name"].InnerText,
-                                                                        nodes[i]["Admin"].InnerText,
-                                                                        nodes[i]["CanTX"].InnerText,
-                                                                        nodes[i]["Banned"].InnerText,
-                                                                        nodes[i]["BannedUntil"].InnerText,
-                                                                        nodes[i]["BlockedFreqs"].InnerText,
-                                                                        nodes[i]["BlockedFeatures"].InnerText,
-                                                                        nodes[i]["ClubMember"].InnerText    };
-                                    }
-                                    // Per-user try: an exception is recorded and the loop moves on
-                                    // to the next user.
+                                    // Per-user try: an exception, such as the one thrown for a User
+                                    // that lacks one of the elements below, is recorded and the
+                                    // loop moves on to the next user.
                                     try
                                     {
+                                        String[] values = new string[] { nodes[i]["Name"].InnerText,
+                                                                            nodes[i]["Admin"].InnerText,
+                                                                            nodes[i]["CanTX"].InnerText,
+                                                                            nodes[i]["Banned"].InnerText,
+                                                                            nodes[i]["BannedUntil"].InnerText,
+                                                                            nodes[i]["BlockedFreqs"].InnerText,
+                                                                            nodes[i]["BlockedFeatures"].InnerText, 
+                                                                            "0"    };
+                                        // ClubMember is the only optional element and defaults to "0";
+                                        // every other element listed must be present on each User.
+                                        if (nodes[i]["ClubMember"] != null)
+                                        {
+                                            values = new string[] { nodes[i]["Name"].InnerText,
+                                                                            nodes[i]["Admin"].InnerText,
+                                                                            nodes[i]["CanTX"].InnerText,
+                                                                            nodes[i]["Banned"].InnerText,
+                                                                            nodes[i]["BannedUntil"].InnerText,
+                                                                            nodes[i]["BlockedFreqs"].InnerText,
+                                                                            nodes[i]["BlockedFeatures"].InnerText,
+                                                                            nodes[i]["ClubMember"].InnerText    };
+                                        }
                                         if (
                                             this._db.UpdateOrInsert("users", columns, values, "name = '" + this._db.Escape(nodes[i]["Name"].InnerText) + "'") < -1
                                             )
