@@ -89,7 +89,6 @@ namespace RCForb
         /// </summary>
         public static void Open(string file, string args = "")
         {
-            string x = file;
             Process proc = new Process();
             proc.StartInfo.FileName = file;
             proc.StartInfo.Arguments = args;
@@ -102,9 +101,8 @@ namespace RCForb
         /// </summary>
         public static void Open(string folder)
         {
-            string x = folder;
             Process proc = new Process();
-            proc.StartInfo.FileName = x;
+            proc.StartInfo.FileName = folder;
             proc.StartInfo.Arguments = "";
             proc.Start();
         }

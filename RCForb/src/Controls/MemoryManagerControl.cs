@@ -422,7 +422,7 @@ namespace RCForb.Controls
             pDlg.Show();
 
             String sql = "SELECT id,name,description,frequency,mode,filter,ctcss,dcs,rptShift,rptOff FROM memories ORDER BY frequency ASC;";
-            SortedDictionary<Int32, String[]> expMap = _db.QueryWithResults(sql.ToString());
+            SortedDictionary<Int32, String[]> expMap = _db.QueryWithResults(sql);
 
             pDlg.SetMax(expMap.Count);
 

@@ -104,14 +104,14 @@ namespace RCForb.Controls
                 { }
             }
         }
-        private delegate void XmlDocDelegate(Profile _doc);
+        private delegate void ProfileDelegate(Profile profile);
         public void ReadConfig(Profile conf)
         {
             // Marshals the call onto the UI thread so the profile can be handed over from any
             // thread.
             if (InvokeRequired)
             {
-                Invoke(new XmlDocDelegate(ReadConfig), new object[] { conf });
+                Invoke(new ProfileDelegate(ReadConfig), new object[] { conf });
                 return;
             }
 			// A null profile leaves both the fields and the current _config as they were.

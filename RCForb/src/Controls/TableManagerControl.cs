@@ -136,9 +136,9 @@ namespace RCForb.Controls
 			_currPage = Numeric.ToInt(Math.Ceiling((_startRecord + 1d) / _pageSize).ToString());
 			// 250 matching rows at 100 per page give 3 pages, and no matches give 0 pages.
 			_totalPages = Numeric.ToInt(Math.Ceiling((double)_totalRecords / _pageSize).ToString());
-			string s = " page";
-			if (_totalPages > 1) s = s + "s";
-			_pagingStats.Text = _totalRecords.ToString() + " results in " + _totalPages.ToString() + s + ".";
+			string plural = " page";
+			if (_totalPages > 1) plural = plural + "s";
+			_pagingStats.Text = _totalRecords.ToString() + " results in " + _totalPages.ToString() + plural + ".";
 			_pagingCurrent.Text = _currPage.ToString();
 
 			_grid.Cursor = Cursors.Arrow;
@@ -153,8 +153,8 @@ namespace RCForb.Controls
 
 		private void _add_Click(object sender, EventArgs e)
 		{
-			TableRecordEditor ani = new TableRecordEditor(_db, _tblName);
-			switch (ani.ShowDialog())
+			TableRecordEditor editor = new TableRecordEditor(_db, _tblName);
+			switch (editor.ShowDialog())
 			{
 				case DialogResult.OK:
 					RefreshGrid();
@@ -176,9 +176,9 @@ namespace RCForb.Controls
 					// The first cell is taken as the record id, the same value Delete matches
 					// against the id column.
 					string rowIndex = row.Cells[0].Value.ToString();
-					TableRecordEditor ani = new TableRecordEditor(_db, _tblName);
-					ani.LoadRecord(rowIndex);
-					switch (ani.ShowDialog())
+					TableRecordEditor editor = new TableRecordEditor(_db, _tblName);
+					editor.LoadRecord(rowIndex);
+					switch (editor.ShowDialog())
 					{
 						case DialogResult.OK:
 							RefreshGrid();
@@ -197,10 +197,10 @@ namespace RCForb.Controls
 		{
 			if (_grid.SelectedRows.Count > 0)
 			{
-				string s = "record";
-				if (_grid.SelectedRows.Count > 1) s = s + "s";
+				string pluralize = "record";
+				if (_grid.SelectedRows.Count > 1) pluralize = pluralize + "s";
 
-				if (MessageBox.Show("Are you sure you want to delete '" + _grid.SelectedRows.Count.ToString() + "' selected " + s + "?", "Confirmation",
+				if (MessageBox.Show("Are you sure you want to delete '" + _grid.SelectedRows.Count.ToString() + "' selected " + pluralize + "?", "Confirmation",
 					MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
 					ProgressDialog pb = new ProgressDialog(this.ParentForm, FormStartPosition.CenterScreen);

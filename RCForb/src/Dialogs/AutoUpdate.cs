@@ -112,14 +112,14 @@ namespace RCForb.Dialogs
 
                 if (availableVersion != null && availableUrl != null)
                 {
-                    int isNewVersion = currentVersion.CompareTo(availableVersion); //<0 for outdated, >0 for pre-release
-                    if (isNewVersion > 0) //Pre-release
+                    int comparison = currentVersion.CompareTo(availableVersion); //<0 for outdated, >0 for pre-release
+                    if (comparison > 0) //Pre-release
                     {
                         outdated = false;
                         if (notifyOnUsingLatest)
                             AutoUpdate.ShowVersionMessageDialog(mainForm, "Running pre-release version. Thanks for beta testing.");
                     }
-                    else if (isNewVersion < 0) //Outdated
+                    else if (comparison < 0) //Outdated
                     {
                         outdated = true;
                         if (notifyOnOutdated)
@@ -256,7 +256,7 @@ namespace RCForb.Dialogs
                         try
                         {
                             diffTime = DateTime.Now - AutoUpdate.downloadStartTime;
-                            speed = Math.Round((double)e.BytesReceived / diffTime.TotalSeconds / 1024.0, 1);
+                            speed = Math.Round(e.BytesReceived / diffTime.TotalSeconds / 1024.0, 1);
                         }
                         catch (Exception) { }
 

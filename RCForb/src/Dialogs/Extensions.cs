@@ -10,9 +10,9 @@ namespace RCForb.Dialogs
         /// </summary>
         public static bool ItemsContainString(this ComboBox box, string item)
         {
-            foreach (object item1 in box.Items)
+            foreach (object listed in box.Items)
             {
-                if (item1.ToString() == item)
+                if (listed.ToString() == item)
                     return true;
             }
 

@@ -83,11 +83,11 @@ namespace RCForb.Dialogs
             // Pages are 1-based. For example, start 200 at 100 per page gives ceil(201 / 100) = 3,
             // and 250 records give ceil(250 / 100) = 3 pages. Zero records give zero pages.
             _currPage = RCF.Numeric.ToInt(Math.Ceiling((double)(_startRecord + 1) / _pageSize).ToString());
-            _totalPages = RCF.Numeric.ToInt(Math.Ceiling((double)_totalRecords / (double)_pageSize).ToString());
-            string pageS = " page";
+            _totalPages = RCF.Numeric.ToInt(Math.Ceiling((double)_totalRecords / _pageSize).ToString());
+            string plural = " page";
             // The plural is used only above one, so zero and one both read "page".
-            if (_totalPages > 1) pageS += "s";
-            _pagingStats.Text = _totalRecords.ToString() + " results in " + _totalPages.ToString() + pageS + ".";
+            if (_totalPages > 1) plural += "s";
+            _pagingStats.Text = _totalRecords.ToString() + " results in " + _totalPages.ToString() + plural + ".";
             _pagingCurrent.Text = _currPage.ToString();
         }
 
@@ -131,9 +131,9 @@ namespace RCForb.Dialogs
         {
             if (_grid.SelectedRows.Count > 0)
             {
-                string SS = "ip";
-                if (_grid.SelectedRows.Count > 1) SS += "s";
-                if (MessageBox.Show("Are you sure you want to delete '" + _grid.SelectedRows.Count.ToString() + "' selected " + SS + "?", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                string pluralize = "ip";
+                if (_grid.SelectedRows.Count > 1) pluralize += "s";
+                if (MessageBox.Show("Are you sure you want to delete '" + _grid.SelectedRows.Count.ToString() + "' selected " + pluralize + "?", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     ProgressDialog pd = new ProgressDialog(this, FormStartPosition.CenterScreen);
                     pd.Text = "Deleting Selected IPs";
@@ -252,7 +252,7 @@ namespace RCForb.Dialogs
             pd.Show();
             System.Text.StringBuilder xml = new System.Text.StringBuilder("<?xml version=\"1.0\" encoding=\"utf-8\" ?><IPs><RCForb>true</RCForb>", 10000);
             string SQLQuery = "SELECT id,ip,admin,cantx,banned,banned_until,blocked_freqs,blocked_features FROM ips ORDER BY ip ASC;";
-            SortedDictionary<int, string[]> DBValues = _db.QueryWithResults(SQLQuery.ToString());
+            SortedDictionary<int, string[]> DBValues = _db.QueryWithResults(SQLQuery);
             pd.SetMax(DBValues.Count);
             string ip = "";
             string admin = "";

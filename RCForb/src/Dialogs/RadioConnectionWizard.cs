@@ -2720,7 +2720,7 @@ namespace RCForb.Dialogs
                 // Auto-track is offered only for the KAT500 and PANT8 switch drivers. The stored
                 // AutoTrack value is ignored for any other driver, and when the stored driver is no
                 // longer listed, which leaves none selected.
-                _switchAutoTrack.Enabled = ( _switchAutoTrack.Enabled = ( _switchDriver.SelectedItem != null && ( ( _switchDriver.SelectedItem.ToString() == "KAT500" ) || ( _switchDriver.SelectedItem.ToString() == "PANT8" ) ) ) );
+                _switchAutoTrack.Enabled = ( _switchDriver.SelectedItem != null && ( ( _switchDriver.SelectedItem.ToString() == "KAT500" ) || ( _switchDriver.SelectedItem.ToString() == "PANT8" ) ) );
 
                 if ( _switchPort.Items.Contains( _doc.GetValue( "SerialPort" ) ) == false )
                     _switchPort.Items.Insert( 0, _doc.GetValue( "SerialPort" ) );

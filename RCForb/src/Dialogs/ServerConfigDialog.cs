@@ -194,19 +194,19 @@ namespace RCForb.Dialogs {
         /// finds "Speakers (Realtek High Definition Audio)". If nothing matches, the first item is
         /// used.
         /// </summary>
-        int FindComboBoxIndexBySimilarString(ComboBox obj, string similarName) {
-            for (int i = 0; i < obj.Items.Count; i++)
-                if (obj.Items[i].ToString() == similarName) return i;
-            for (int i = 0; i < obj.Items.Count; i++) {
-                if (obj.Items[i].ToString().StartsWith(similarName))
+        int FindComboBoxIndexBySimilarString(ComboBox comboBox, string similarName) {
+            for (int i = 0; i < comboBox.Items.Count; i++)
+                if (comboBox.Items[i].ToString() == similarName) return i;
+            for (int i = 0; i < comboBox.Items.Count; i++) {
+                if (comboBox.Items[i].ToString().StartsWith(similarName))
                     return i;
-                if (similarName.StartsWith(obj.Items[i].ToString()))
+                if (similarName.StartsWith(comboBox.Items[i].ToString()))
                     return i;
             }
-            for (int i = 0; i < obj.Items.Count; i++) {
-                if (obj.Items[i].ToString().Contains(similarName))
+            for (int i = 0; i < comboBox.Items.Count; i++) {
+                if (comboBox.Items[i].ToString().Contains(similarName))
                     return i;
-                if (similarName.Contains(obj.Items[i].ToString()))
+                if (similarName.Contains(comboBox.Items[i].ToString()))
                     return i;
             }
             return 0;
@@ -304,22 +304,22 @@ namespace RCForb.Dialogs {
             _config.AskToTune = _askToTune.Checked.ToString();
             _config.WaitToTune = _waitToTune.Checked.ToString();
             _config.WaitToUnKey = _waitToUnKey.Checked.ToString();
-            int iTmp;
+            int seconds;
             // The typed text is saved, not the slider value, because typing does not move the
             // slider. It is clamped to 45..600, so "30" is saved as "45". Non-numeric text keeps
             // the previous TimeoutTimer.
-            if (int.TryParse(_totText.Text, out iTmp)) {
+            if (int.TryParse(_totText.Text, out seconds)) {
                 _config.TimeoutTimer = _totText.Text;
-                if (iTmp < 45) _config.TimeoutTimer = "45";
-                if (iTmp > 600) _config.TimeoutTimer = "600";
+                if (seconds < 45) _config.TimeoutTimer = "45";
+                if (seconds > 600) _config.TimeoutTimer = "600";
             }
             _config.DisablePttIfNoUsers = _disableTXonDisconnect.Checked.ToString();
             _config.AutoRestrictRemoteToTxAndAdmins = _autoRestrict.Checked.ToString();
             // Per the on-screen note, anything under one hour disables the timeout. So 0.5 is
             // saved as TimeSpan.Zero, 2.5 as 2.5 h, and the value is capped at 12 h.
-            if (idleTimeout.Value < (decimal)1)
+            if (idleTimeout.Value < 1)
                 _config.IdleTimeout = TimeSpan.Zero;
-            else if (idleTimeout.Value > (decimal)12)
+            else if (idleTimeout.Value > 12)
                 _config.IdleTimeout = TimeSpan.FromHours(12);
             else
                 _config.IdleTimeout = TimeSpan.FromHours(Convert.ToDouble(idleTimeout.Value));
@@ -345,7 +345,7 @@ namespace RCForb.Dialogs {
                 _config.CaptureDevice = _voipInputs.SelectedItem.ToString();
             _config.Volume = trackBarVolume.Value.ToString();
             _config.MicLevel = trackBarMic.Value.ToString();
-            _config.VOIPPort = _voipPort.Text.ToString();
+            _config.VOIPPort = _voipPort.Text;
             // Save Audio Settings
             _config.AudioType = _audioType.Text;
             _config.AudioDomain = _audioDomain.Text;

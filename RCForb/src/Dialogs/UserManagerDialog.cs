@@ -97,7 +97,7 @@ namespace RCForb.Dialogs
             // 100) = 3; offset 0 gives 1.
             this._currPage = RCF.Numeric.ToInt(Math.Ceiling(((double)(this._startRecord) + 1) / (this._pageSize)).ToString());
             // 250 matches at 100 per page give 3 pages; no matches give 0 pages.
-            this._totalPages = RCF.Numeric.ToInt(Math.Ceiling((double)(this._totalRecords) / (double)(this._pageSize)).ToString());
+            this._totalPages = RCF.Numeric.ToInt(Math.Ceiling((double)(this._totalRecords) / (this._pageSize)).ToString());
 
             String plural = " page";
             // Both 0 and 1 pages read as singular.
@@ -301,7 +301,7 @@ namespace RCForb.Dialogs
             // The switch below maps values by position in this select list; id is at index 0 and
             // skipped.
             String query = "SELECT id,name,admin,cantx,banned,banned_until,blocked_freqs,blocked_features,club_member FROM users ORDER BY name ASC;";
-            SortedDictionary<int, String[]> result = _db.QueryWithResults(query.ToString());
+            SortedDictionary<int, String[]> result = _db.QueryWithResults(query);
             pd.SetMax(result.Count);
             String u_name = "", u_admin = "", u_cantx = "", u_banned = "", u_banned_until = "", u_blocked_freqs = "", u_blocked_features = "", u_clubMember = "";
             StringBuilder sb = new StringBuilder("<?xml version=\"1.0\" encoding=\"utf-8\" ?><Users><RCForb>true</RCForb>");
