@@ -51,7 +51,7 @@ namespace RCF
         {
             this.Disconnect();
         }
-        #region attach localhost.IRadio events
+        #region attach IRadio events
         private bool eventsAttached = false;
         private AIModes AIMode = AIModes.Off;
         private K2Modes K2Mode = K2Modes.K20;
@@ -507,23 +507,23 @@ namespace RCF
                             int dbindex = 0;
                             if (read.Length > 3)
                                 dbindex = Math.Min(Math.Max(Numeric.ToInt(read.Substring(3)), 0), UpDnStepSizes.Length - 1);
-                            tmpzystep = UpDnStepSizes[dbindex];
-                            tmpzyfreq = Math.Round(Numeric.ToDouble(_radio.RadioState.frequencyB) - (tmpzystep));
+                            tmpStep = UpDnStepSizes[dbindex];
+                            tmpFreq = Math.Round(Numeric.ToDouble(_radio.RadioState.frequencyB) - (tmpStep));
                             // The step is applied only when the result is below the last VFO B
                             // frequency sent, or when nothing has been sent yet, because
-                            // lastzybfreq is 0.
-                            if (tmpzyfreq < lastzybfreq || lastzybfreq == 0)
-                                SetFrequencyB(tmpzyfreq + "");
+                            // lastSetFreqB is 0.
+                            if (tmpFreq < lastSetFreqB || lastSetFreqB == 0)
+                                SetFrequencyB(tmpFreq + "");
                         }
                         else
                         {
                             int index = 0;
                             if (read.Length > 2)
                                 index = Math.Min(Math.Max(Numeric.ToInt(read.Substring(2)), 0), UpDnStepSizes.Length - 1);
-                            tmpzystep = UpDnStepSizes[index];
-                            tmpzyfreq = Math.Round(Numeric.ToDouble(_radio.RadioState.frequency) - (tmpzystep));
-                            if (tmpzyfreq < lastzyfreq || lastzyfreq == 0)
-                                SetFrequency(tmpzyfreq + "");
+                            tmpStep = UpDnStepSizes[index];
+                            tmpFreq = Math.Round(Numeric.ToDouble(_radio.RadioState.frequency) - (tmpStep));
+                            if (tmpFreq < lastSetFreq || lastSetFreq == 0)
+                                SetFrequency(tmpFreq + "");
                         }
                         break;
                     case "DT":
@@ -1052,22 +1052,22 @@ namespace RCF
                             int index = 0;
                             if (read.Length > 3)
                                 index = Math.Min(Math.Max(Numeric.ToInt(read.Substring(3)), 0), UpDnStepSizes.Length - 1);
-                            tmpzystep = UpDnStepSizes[index];
-                            tmpzyfreq = Math.Round(Numeric.ToDouble(_radio.RadioState.frequencyB) + (tmpzystep));
+                            tmpStep = UpDnStepSizes[index];
+                            tmpFreq = Math.Round(Numeric.ToDouble(_radio.RadioState.frequencyB) + (tmpStep));
                             // The mirror of DN: the move is taken only when the result is above
-                            // lastzybfreq or nothing has been sent yet.
-                            if (tmpzyfreq > lastzybfreq || lastzybfreq == 0)
-                                SetFrequencyB(tmpzyfreq + "");
+                            // lastSetFreqB or nothing has been sent yet.
+                            if (tmpFreq > lastSetFreqB || lastSetFreqB == 0)
+                                SetFrequencyB(tmpFreq + "");
                         }
                         else
                         {
                             int index = 0;
                             if (read.Length > 2)
                                 index = Math.Min(Math.Max(Numeric.ToInt(read.Substring(2)), 0), UpDnStepSizes.Length - 1);
-                            tmpzystep = UpDnStepSizes[index];
-                            tmpzyfreq = Math.Round(Numeric.ToDouble(_radio.RadioState.frequency) + (tmpzystep));
-                            if (tmpzyfreq > lastzyfreq || lastzyfreq == 0)
-                                SetFrequency(tmpzyfreq + "");
+                            tmpStep = UpDnStepSizes[index];
+                            tmpFreq = Math.Round(Numeric.ToDouble(_radio.RadioState.frequency) + (tmpStep));
+                            if (tmpFreq > lastSetFreq || lastSetFreq == 0)
+                                SetFrequency(tmpFreq + "");
                         }
                         break;
                     case "VX":
@@ -1106,11 +1106,11 @@ namespace RCF
                         // The second character is the step count, and each unit moves the
                         // frequency by 10. Example: "Z4" adds 40. U0 is forced to a count of 3, so
                         // it adds 30.
-                        tmpzystep = Numeric.ToInt(read[1] + "");
+                        tmpStep = Numeric.ToInt(read[1] + "");
                         if ((read[0] + "").ToUpper() == "U")
-                            tmpzystep = 3;
-                        tmpzyfreq = Numeric.ToDouble(_radio.RadioState.frequency) + (10 * tmpzystep);
-                        SetFrequency(tmpzyfreq + "");
+                            tmpStep = 3;
+                        tmpFreq = Numeric.ToDouble(_radio.RadioState.frequency) + (10 * tmpStep);
+                        SetFrequency(tmpFreq + "");
                         break;
                     case "Y2":
                     case "Y3":
@@ -1124,11 +1124,11 @@ namespace RCF
                     case "Y9":
                         // Mirror image of the Z/U group: a count of n subtracts 10 × n, and D0 is
                         // forced to a count of 3, so it subtracts 30.
-                        tmpzystep = Numeric.ToInt(read[1] + "");
+                        tmpStep = Numeric.ToInt(read[1] + "");
                         if ((read[0] + "").ToUpper() == "D")
-                            tmpzystep = 3;
-                        tmpzyfreq = Numeric.ToDouble(_radio.RadioState.frequency) - (10 * tmpzystep);
-                        SetFrequency(tmpzyfreq + "");
+                            tmpStep = 3;
+                        tmpFreq = Numeric.ToDouble(_radio.RadioState.frequency) - (10 * tmpStep);
+                        SetFrequency(tmpFreq + "");
                         break;
                     default:
                         OnInfo("UNKOWN: " + r);
@@ -1138,20 +1138,20 @@ namespace RCF
             else if (read.Length > 0)
             {
                 // Single-letter commands U/Z step up by 10 and D/Y step down by 10. Unlike the
-                // two-character forms, these bypass the lastzyfreq check.
+                // two-character forms, these bypass the lastSetFreq check.
                 switch (read.ToUpper()[0])
                 {
                     case 'U':
                     case 'Z':
-                        tmpzystep = 1;
-                        tmpzyfreq = Numeric.ToDouble(_radio.RadioState.frequency) + (10 * tmpzystep);
-                        SetFrequency(tmpzyfreq + "");
+                        tmpStep = 1;
+                        tmpFreq = Numeric.ToDouble(_radio.RadioState.frequency) + (10 * tmpStep);
+                        SetFrequency(tmpFreq + "");
                         break;
                     case 'D':
                     case 'Y':
-                        tmpzystep = 1;
-                        tmpzyfreq = Numeric.ToDouble(_radio.RadioState.frequency) - (10 * tmpzystep);
-                        SetFrequency(tmpzyfreq + "");
+                        tmpStep = 1;
+                        tmpFreq = Numeric.ToDouble(_radio.RadioState.frequency) - (10 * tmpStep);
+                        SetFrequency(tmpFreq + "");
                         break;
                 }
             }
@@ -1180,11 +1180,11 @@ namespace RCF
         /// </summary>
         readonly int[] UpDnStepSizes = new int[] { 1, 1, 20, 50, 1000, 2000, 3000, 5000, 100, 200 };
         public volatile bool kyKeyingIgnoreTxOffOnce = false;
-        int tmpzystep = 1;
-        double tmpzyfreq = 0;
-        double lastzyfreq = 0;
-        double tmpzybfreq = 0;
-        double lastzybfreq = 0;
+        int tmpStep = 1;
+        double tmpFreq = 0;
+        double lastSetFreq = 0;
+        double tmpFreqB = 0;
+        double lastSetFreqB = 0;
 
         /// <summary>
         /// Each recognised switch code toggles a button only when the radio has that button.
@@ -1635,11 +1635,11 @@ namespace RCF
         /// </summary>
         private void SetFrequency(string freq)
         {
-            tmpzyfreq = Numeric.ToDouble(freq);
-            if (lastzyfreq != tmpzyfreq || (DateTime.Now - lastfreqchange).TotalSeconds > 1)
+            tmpFreq = Numeric.ToDouble(freq);
+            if (lastSetFreq != tmpFreq || (DateTime.Now - lastfreqchange).TotalSeconds > 1)
             {
                 lastfreqchange = DateTime.Now;
-                lastzyfreq = tmpzyfreq;
+                lastSetFreq = tmpFreq;
                 SetCommand("freq", "freq", freq);
             }
         }
@@ -1652,11 +1652,11 @@ namespace RCF
         /// </summary>
         private void SetFrequencyB(string freq)
         {
-            tmpzybfreq = Numeric.ToDouble(freq);
-            if (lastzybfreq != tmpzybfreq || (DateTime.Now - lastfreqchange).TotalSeconds > 1)
+            tmpFreqB = Numeric.ToDouble(freq);
+            if (lastSetFreqB != tmpFreqB || (DateTime.Now - lastfreqchange).TotalSeconds > 1)
             {
                 lastfreqchange = DateTime.Now;
-                lastzybfreq = tmpzybfreq;
+                lastSetFreqB = tmpFreqB;
                 SetCommand("freqb", "freqb", freq);
             }
         }
