@@ -366,13 +366,13 @@ namespace RCF
             {
                 while (_strBuffer.Contains(";"))
                 {
-                    string[] s = _strBuffer.Split(';');
-                    string s2 = s[0];
-                    if (s.Length > 1)
-                        _strBuffer = _strBuffer.Substring(s2.Length + 1);
-                    ProcessCommand(s2.Trim(badChars));
+                    string[] parts = _strBuffer.Split(';');
+                    string command = parts[0];
+                    if (parts.Length > 1)
+                        _strBuffer = _strBuffer.Substring(command.Length + 1);
+                    ProcessCommand(command.Trim(badChars));
                     
-                    if (s.Length <= 1)
+                    if (parts.Length <= 1)
                         break;
                 }
             }
@@ -1248,8 +1248,8 @@ namespace RCF
                 if (_radio.RadioState.HasDropdown("Sub Mode"))
                     dropdownName = "Sub Mode";
             }
-            string i = MD.TrimStart('M').TrimStart('D').TrimStart('$');
-            switch (i)
+            string digit = MD.TrimStart('M').TrimStart('D').TrimStart('$');
+            switch (digit)
             {
                 case "1":
                     return "LSB";
@@ -1399,8 +1399,8 @@ namespace RCF
                 if (_radio.RadioState.HasDropdown("Sub Mode"))
                     dropdownName = "Sub Mode";
             }
-            string i = _radio.GetDropdown(dropdownName);
-            switch (i)
+            string mode = _radio.GetDropdown(dropdownName);
+            switch (mode)
             {
                 case "LSB":
                     data += "1;";
@@ -1454,7 +1454,7 @@ namespace RCF
         {
             string last = "0";
             string tx = "0";
-            string rx = "0";
+            string split = "0";
             string mode = "2";
             string datasubmode = "0";
 
@@ -1491,7 +1491,7 @@ namespace RCF
                     }
                 }
                 if (isSplitOn)
-                    rx = "1";
+                    split = "1";
             }
             // The data sub-mode is filled in only for DATA and DATA-R modes and is "0" otherwise.
             if (_radio != null)
@@ -1556,7 +1556,7 @@ namespace RCF
             IF07047850000000+000000 0021100 ; w/ newline
             IF00051980000000+000000 00110000;
              */
-            return "IF" + last + "     +000000 00" + tx + mode + "00" + rx + "0" + datasubmode + "1 ;";
+            return "IF" + last + "     +000000 00" + tx + mode + "00" + split + "0" + datasubmode + "1 ;";
         }
 
         private string GenerateFW_RSP(bool sub)
