@@ -290,7 +290,6 @@ namespace RCForb
 
         public static bool RemovePortOnAllRouters(string name, PortType portType, int localPort, int publicPort)
         {
-            bool result = false;
             for (int i = 0; i < devices.Count; ++i)
             {
                 // Stops at the first router that had the forward and removed it.
@@ -299,12 +298,11 @@ namespace RCForb
                 // The 100 ms pause spaces out requests to successive routers.
                 Thread.Sleep(100);
             }
-            return result;
+            return false;
         }
 
         public static bool ForwardPortOnAllRouters(string name, PortType portType, int localPort, int publicPort)
         {
-            bool result = false;
             for (int i = 0; i < devices.Count; ++i)
             {
                 // Stops at the first router that accepts the forward; later routers are not
@@ -313,7 +311,7 @@ namespace RCForb
                     return true;
                 Thread.Sleep(100);
             }
-            return result;
+            return false;
         }
     }
 }

@@ -376,9 +376,9 @@ namespace RCForb.Controls
 				string searchText = (_searchText.Text ?? "").Replace("'", "''");
 				// Takes the newest rows by id. The limit defaults to "20" and the operator to LIKE
 				// when nothing is selected.
-				var r = _db.Select("name,date,message", "chats", "name " + ((_searchOperator.SelectedItem != null) ? _searchOperator.SelectedItem : "LIKE") + " '" + searchText + "'", "id DESC", (_searchLimit.SelectedItem != null) ? _searchLimit.SelectedItem.ToString() : "20", null);
+				var rows = _db.Select("name,date,message", "chats", "name " + ((_searchOperator.SelectedItem != null) ? _searchOperator.SelectedItem : "LIKE") + " '" + searchText + "'", "id DESC", (_searchLimit.SelectedItem != null) ? _searchLimit.SelectedItem.ToString() : "20", null);
 				// The rows are reversed so the oldest of the newest batch is shown first.
-				foreach (var keyValuePair in r.Reverse())
+				foreach (var keyValuePair in rows.Reverse())
 				{
 					// Values arrive positionally in the selected column order: name, date,
 					// message.

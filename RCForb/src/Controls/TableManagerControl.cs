@@ -175,9 +175,9 @@ namespace RCForb.Controls
 				{
 					// The first cell is taken as the record id, the same value Delete matches
 					// against the id column.
-					string rowIndex = row.Cells[0].Value.ToString();
+					string recordId = row.Cells[0].Value.ToString();
 					TableRecordEditor editor = new TableRecordEditor(_db, _tblName);
-					editor.LoadRecord(rowIndex);
+					editor.LoadRecord(recordId);
 					switch (editor.ShowDialog())
 					{
 						case DialogResult.OK:
@@ -210,8 +210,8 @@ namespace RCForb.Controls
 
 					foreach (DataGridViewRow row in _grid.SelectedRows)
 					{
-						string rowIndex = row.Cells[0].Value.ToString();
-						_db.Delete(_tblName, "id='" + _db.Escape(rowIndex) + "'");
+						string recordId = row.Cells[0].Value.ToString();
+						_db.Delete(_tblName, "id='" + _db.Escape(recordId) + "'");
 						pb.Increment(1);
 					}
 					pb.Close();

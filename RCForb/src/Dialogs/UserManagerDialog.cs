@@ -73,8 +73,7 @@ namespace RCForb.Dialogs
             String whereClause = this._searchField.SelectedItem.ToString() + " " + this._searchOperator.SelectedItem.ToString() + " '" + this._db.Escape(this._searchText.Text) + "' ";
             String orderByClause = this._searchOrderBy.SelectedItem.ToString() + " " + this._searchOrder.SelectedItem.ToString();
             String limit = this._searchLimit.SelectedItem.ToString();
-            // Holds the record offset, not a page number, and is passed to Select as such.
-            String currentPage = this._startRecord.ToString();
+            String offset = this._startRecord.ToString();
 
             // Only the lastlogin column contains this text. Sorting through datetime() orders by
             // the parsed date rather than by comparing the stored strings character by character.
@@ -83,7 +82,7 @@ namespace RCForb.Dialogs
                 orderByClause = "datetime(lastlogin) " + this._searchOrder.SelectedItem.ToString();
             }
 
-            this._grid.DataSource = RCF.Database.ToDataTable(_cols, this._db.Select(_cols, _tblName, whereClause, orderByClause, limit, currentPage));
+            this._grid.DataSource = RCF.Database.ToDataTable(_cols, this._db.Select(_cols, _tblName, whereClause, orderByClause, limit, offset));
             foreach (DataGridViewColumn col in this._grid.Columns)
             {
                 col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
